@@ -1,0 +1,10 @@
+namespace Zenvato.Mtc
+{
+    public enum LogState
+    {
+        Logouted,
+        Loginned,
+        Loginning,
+        WaitingRelogin
+    }
+}

@@ -1,0 +1,4 @@
+namespace PelleLin.Src.Conference.Base.View
+{
+    public delegate void SelectVideoEventHandler(MeetingActorView actorView);
+}

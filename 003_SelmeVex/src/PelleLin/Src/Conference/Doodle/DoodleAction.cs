@@ -1,0 +1,6 @@
+namespace PelleLin.Src.Conference.Doodle
+{
+    using JCSDK;
+
+    public delegate void DoodleAction(DoodleControl doodleControl, JCDoodle.JCDoodleAction action);
+}

@@ -1,0 +1,4 @@
+namespace PelleLin.Src.Conference.Doodle.Notation
+{
+    internal delegate void NoArgDelegate();
+}

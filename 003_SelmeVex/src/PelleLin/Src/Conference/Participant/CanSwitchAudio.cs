@@ -1,0 +1,4 @@
+namespace PelleLin.Src.Conference.Participant
+{
+    public delegate bool CanSwitchAudio(string userId);
+}

@@ -1,0 +1,4 @@
+namespace PelleLin.Src.Conference.Statistics
+{
+    public delegate void CloseHandler(StatisticsControl control);
+}

@@ -1,0 +1,4 @@
+namespace PelleLin.Src.Invite
+{
+    public delegate void JoinHandler(InviteWindow window);
+}

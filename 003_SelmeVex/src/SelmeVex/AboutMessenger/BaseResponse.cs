@@ -1,0 +1,9 @@
+using JCSDK;
+
+namespace SelmeVex.AboutMessenger
+{
+    internal class BaseResponse
+    {
+        public int ErrorCode { get; protected set; }
+    }
+}

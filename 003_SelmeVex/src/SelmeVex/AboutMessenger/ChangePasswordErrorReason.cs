@@ -1,0 +1,11 @@
+using JCSDK;
+
+namespace SelmeVex.AboutMessenger
+{
+    enum ChangePasswordErrorReason
+    {
+        None,
+        OldPasswordError,
+        Other
+    }
+}

@@ -1,0 +1,11 @@
+using JCSDK;
+
+namespace SelmeVex.AboutMessenger
+{
+    internal enum ChangePasswordErrorType
+    {
+        None,
+        OldPasswordError,
+        Other
+    }
+}

@@ -1,0 +1,9 @@
+namespace SelmeVex.AboutMessenger
+{
+    internal enum FetchPasswordErrorType
+    {
+        None,
+        VerificationCodeError,
+        Other
+    }
+}

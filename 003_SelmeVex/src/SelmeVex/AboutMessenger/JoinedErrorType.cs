@@ -1,0 +1,10 @@
+using JCSDK;
+
+namespace SelmeVex.AboutMessenger
+{
+    internal enum JoinedErrorType
+    {
+        None,
+        Other
+    }
+}

@@ -1,0 +1,13 @@
+using JCSDK;
+
+namespace SelmeVex.AboutMessenger
+{
+    internal enum LoginErrorType
+    {
+        None,
+        NoUser,
+        AccountOrPasswordError,
+        Network,
+        Other
+    }
+}

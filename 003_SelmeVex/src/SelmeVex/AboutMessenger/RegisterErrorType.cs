@@ -1,0 +1,11 @@
+using JCSDK;
+
+namespace SelmeVex.AboutMessenger
+{
+    enum RegisterErrorType
+    {
+        None,
+        VerificationCodeError,
+        Other
+    }
+}

@@ -1,0 +1,12 @@
+using PelleLin.Src.Conference.Doodle;
+
+namespace SelmeVex.Src.Conference.Doodle
+{
+    public enum DoodleState
+    {
+        Idle = 0 ,
+        Start,
+        Shared,
+        Stop
+    }
+}

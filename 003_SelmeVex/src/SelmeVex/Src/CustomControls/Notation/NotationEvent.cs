@@ -1,0 +1,4 @@
+namespace SelmeVex.Src.CustomControls.Notation
+{
+    internal delegate void NoArgDelegate();
+}

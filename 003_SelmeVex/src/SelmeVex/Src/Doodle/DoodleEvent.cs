@@ -1,0 +1,6 @@
+using JCSDK.JCDoodle;
+
+namespace SelmeVex.Src.Doodle
+{
+    public delegate void DoodleAction(DoodleControl doodleControl, JCDoodleAction action);
+}

@@ -1,0 +1,8 @@
+namespace SelmeVex.Src.Meeting.AlertView
+{
+    public enum AlertType
+    {
+        MuteAllAudio,
+        MuteAllVideo
+    }
+}

@@ -1,0 +1,4 @@
+namespace SelmeVex.Src.Meeting.UI
+{
+    public delegate bool ShowMoreButtonHandler(MemberVideoView view);
+}

@@ -1,0 +1,13 @@
+namespace SelmeVex
+{
+    class StringsJustalk
+    {
+        public static string JustalkAppName
+        {
+            get
+            {
+                return (string)LanguageManager.CurrentLanguageDictionary["STRING_JustalkAppName"];
+            }
+        }
+    }
+}
