@@ -10,7 +10,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using JCSDK.JCAccount;
+using static JCSDK.JCAccount;
 using SelmeVex.Src;
 using SelmeVex.Src.CustomControls;
 using SelmeVex.Utils;

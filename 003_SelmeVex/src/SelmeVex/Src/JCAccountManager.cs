@@ -5,7 +5,7 @@ using System.Net;
 using System.Security.Principal;
 using System.Windows;
 using JCSDK;
-using JCSDK.JCAccount;
+using static JCSDK.JCAccount;
 using SelmeVex.Properties;
 using SelmeVex.Src.CustomControls;
 using Zenvato.Mtc;

@@ -3,7 +3,7 @@ using System.Windows;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using JCSDK;
-using JCSDK.JCTool;
+using static JCSDK.JCTool;
 using SelmeVex.Utils;
 using SelmeVex.UserControls;
 

@@ -20,11 +20,11 @@ using PelleLin.Src.Invite;
 using System.Collections.ObjectModel;
 using System.Windows.Threading;
 using PelleLin.Src.CustomControls;
-using JCSDK.JCConference;
+using static JCSDK.JCConference;
 using PelleLin.Src.Conference;
 using PelleLin.Src.Conference.Main;
 using PelleLin.Src.CustomControls.DatePicker.View;
-using JCSDK.JCTool;
+using static JCSDK.JCTool;
 
 namespace PelleLin.Src.Invite
 {

@@ -1,4 +1,4 @@
-using JCSDK.JCDoodle;
+using static JCSDK.JCDoodle;
 
 namespace SelmeVex.Src.Doodle
 {

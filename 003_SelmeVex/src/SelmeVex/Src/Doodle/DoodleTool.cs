@@ -1,4 +1,4 @@
-using JCSDK.Entity;
+using static JCSDK.Entity;
 using SelmeVex.Src.Doodle.ToolBar;
 using SelmeVex.Src.Util;
 using Settings;

@@ -13,8 +13,8 @@ namespace SelmeVex.Src.Doodle
         private const int PaintActionStart = 260;
         private const int PaintActionStop = 261;
 
-        private JCSDK.JCDoodle.JCDoodle _doodle;
-        public JCSDK.JCDoodle.JCDoodle Doodle
+        private JCSDK.JCDoodle _doodle;
+        public JCSDK.JCDoodle Doodle
         {
             get
             {
@@ -34,7 +34,7 @@ namespace SelmeVex.Src.Doodle
         static JMDoodleManager _manager = null;
         private JMDoodleManager()
         {
-            _doodle = JCSDK.JCDoodle.JCDoodle.create(this);
+            _doodle = JCSDK.JCDoodle.create(this);
             _doodleActionCaches = new List<JCSDK.JCDoodle.JCDoodleAction>();
         }
 
@@ -55,7 +55,7 @@ namespace SelmeVex.Src.Doodle
         public void Dispose()
         {
             _doodleActionCaches.Clear();
-            JCSDK.JCDoodle.JCDoodle.destroy();
+            JCSDK.JCDoodle.destroy();
         }
 
         #region 收到涂鸦数据

@@ -9,7 +9,7 @@ using System.Windows.Controls;
 using System.Windows.Interop;
 using System.Windows.Media.Imaging;
 using System.Windows.Threading;
-using JCSDK.JCConference;
+using static JCSDK.JCConference;
 using Zenvato.Mtc;
 using Zenvato.Zmf;
 using Newtonsoft.Json.Linq;
@@ -22,7 +22,7 @@ using SelmeVex.Src.Meeting.IM;
 using System.ComponentModel;
 using System.Windows.Input;
 using SelmeVex.Src.Meeting.AlertView;
-using JCSDK.JCMediaDevice;
+using static JCSDK.JCMediaDevice;
 
 namespace SelmeVex.Src.Meeting
 {
@@ -38,7 +38,7 @@ namespace SelmeVex.Src.Meeting
             JMSetting.Shard().DeviceChanged += DeviceChanged;
         }
 
-        public JMMeeting(JCSDK.JCConference.JCConference confEngine)
+        public JMMeeting(JCSDK.JCConference confEngine)
         {
             _confEngine = confEngine;
             ViewModel = new MeetingViewModel();
@@ -57,8 +57,8 @@ namespace SelmeVex.Src.Meeting
         private KeyboardHook k_hook;
         private System.Windows.Forms.KeyEventHandler _keyDownEventHandeler;
         private System.Windows.Forms.KeyEventHandler _keyUpEventHandeler;
-        private JCSDK.JCConference.JCConference _confEngine;
-        public JCSDK.JCConference.JCConference ConfEngine { get { return _confEngine; } }
+        private JCSDK.JCConference _confEngine;
+        public JCSDK.JCConference ConfEngine { get { return _confEngine; } }
 
         private JMPresetting _presettingConf = new JMPresetting();
         public JMPresetting Presetting { get { return _presettingConf; } set { if (_presettingConf != value && value != null) { _presettingConf = value; } } }

@@ -1,4 +1,5 @@
-using JCSDK.JCConference;
+using JCSDK;
+using static JCSDK.JCConference;
 using SelmeVex.Src.CustomControls;
 using SelmeVex.Utils;
 using Newtonsoft.Json.Linq;

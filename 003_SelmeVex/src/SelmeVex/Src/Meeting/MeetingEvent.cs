@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using JCSDK.JCConference;
+using static JCSDK.JCConference;
 
 namespace SelmeVex.Src.Meeting
 {

@@ -8,7 +8,8 @@
  * before any coordinate conversion gives usable numbers.
  */
 using PelleLin.Src.Conference.Doodle.Notation;
-using JCSDK.JCDoodle;
+using JCSDK;
+using static JCSDK.JCDoodle;
 using SelmeVex;
 using Newtonsoft.Json.Linq;
 using System;

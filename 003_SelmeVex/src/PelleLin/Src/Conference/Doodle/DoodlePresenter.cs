@@ -1,7 +1,8 @@
 using System;
 using System.Collections.Generic;
-using JCSDK.JCConference;
-using JCSDK.JCDoodle;
+using static JCSDK.JCConference;
+using JCSDK;
+using static JCSDK.JCDoodle;
 using PelleLin.Src.Conference.Doodle.Notation;
 using SelmeVex;
 using SelmeVex.Src.Conference.Doodle;
@@ -35,7 +36,7 @@ namespace PelleLin.Src.Conference.Doodle
 
 		public DoodlePresenter()
 		{
-			Doodle = JCSDK.JCDoodle.JCDoodle.create(this);
+			Doodle = JCSDK.JCDoodle.create(this);
 			DoodleActionCaches = new List<JCDoodleAction>();
 			AddDelegate();
 		}

@@ -19,7 +19,7 @@ using SelmeVex.Src.Conference.Main;
 using PelleLin.Src.CustomControls;
 using PelleLin.Src.Conference.ScreenShare;
 using PelleLin.Src.RemoteDesktop;
-using JCSDK.JCConference;
+using static JCSDK.JCConference;
 using System.Windows.Media.Animation;
 using PelleLin.Src.Conference.Statistics;
 using PelleLin.Src.Conference.Participant;
@@ -33,7 +33,7 @@ using Clipboard = System.Windows.Clipboard;
 using Message = JCSDK.JCConference.JCMessage;
 using Newtonsoft.Json.Linq;
 using System.Threading;
-using JCSDK.JCMediaDevice;
+using static JCSDK.JCMediaDevice;
 using static PelleLin.Src.Conference.ScreenShare.WindowsApi;
 using MahApps.Metro.Controls;
 

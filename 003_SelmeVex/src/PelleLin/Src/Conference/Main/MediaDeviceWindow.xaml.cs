@@ -7,7 +7,7 @@
  * a DeviceSelectChangedEvent carrying the device type and id, or into a ChangeRenderModeAction
  * call. The window has no frame, so dragging and closing are handled here.
  */
-using JCSDK.JCMediaDevice;
+using static JCSDK.JCMediaDevice;
 using SelmeVex;
 using System;
 using System.Collections.Generic;

@@ -7,7 +7,7 @@
  * set from outside and do not depend on the participant.
  */
 using SelmeVex;
-using JCSDK.JCConference;
+using static JCSDK.JCConference;
 using System;
 using System.ComponentModel;
 using System.Windows;

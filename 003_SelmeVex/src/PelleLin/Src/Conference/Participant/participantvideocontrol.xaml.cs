@@ -12,7 +12,7 @@ using PelleLin.Src.Conference.Base.View;
 using PelleLin.Src.Conference.Main;
 using PelleLin.Src.CustomControls;
 using PelleLin.Utils;
-using JCSDK.JCConference;
+using static JCSDK.JCConference;
 using SelmeVex;
 using SelmeVex.Utils;
 using Microsoft.Win32;

@@ -8,11 +8,11 @@ using System.Windows.Media;
 using JCConfManager;
 using PelleLin.Src.Conference.Doodle;
 using JCSDK;
-using JCSDK.JCDoodle;
+using static JCSDK.JCDoodle;
 using Newtonsoft.Json.Linq;
 using System.Windows.Input;
 using GalaSoft.MvvmLight.Messaging;
-using SelmeVex.JCManager;
+using static SelmeVex.JCManager;
 using SelmeVex.Utils;
 
 namespace PelleLin.Src.Conference.ScreenShare
@@ -132,7 +132,7 @@ namespace PelleLin.Src.Conference.ScreenShare
             if (_mediaEvent == null)
             {
                 _mediaEvent = OnEventHandler;
-                SelmeVex.JCManager.JCManager.Shared().MediaEventHandler += _mediaEvent;
+                SelmeVex.JCManager.Shared().MediaEventHandler += _mediaEvent;
             }
 
             doodleControl.OnDoodleAction += OnDoodleAction;

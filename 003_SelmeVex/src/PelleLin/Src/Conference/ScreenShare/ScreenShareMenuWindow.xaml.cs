@@ -19,7 +19,7 @@ using JCConfManager;
 using PelleLin.Src.Conference.Doodle;
 using PelleLin.Src.Conference.Main;
 using PelleLin.Src.RemoteDesktop;
-using JCSDK.JCConference;
+using static JCSDK.JCConference;
 using SelmeVex.Utils;
 using Thickness = System.Windows.Thickness;
 
@@ -222,7 +222,7 @@ namespace PelleLin.Src.Conference.ScreenShare
             }
             else
             {
-                SelmeVex.JCManager.JCManager.Shared().MediaDevice.enableScreenOrWindowCapture(false, ViewModel.ShareScreenId);
+                SelmeVex.JCManager.Shared().MediaDevice.enableScreenOrWindowCapture(false, ViewModel.ShareScreenId);
                 var currentConf = JCConfManager.JCConfManager.Shared.Conference.ConferenceInfo;
                 if (currentConf != null && currentConf.ScreenUserId == currentConf.SelfParticipant.UserId)
                 {

@@ -5,7 +5,7 @@
  * close label stops the timer, then raises Close.
  */
 using JCSDK;
-using JCSDK.JCConference;
+using static JCSDK.JCConference;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;

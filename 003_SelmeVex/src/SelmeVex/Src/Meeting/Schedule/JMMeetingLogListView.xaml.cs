@@ -194,7 +194,7 @@ namespace SelmeVex.Src.Meeting.Schedule
             var meetingLogId = ((Button)sender).Tag.ToString();
             var meetingLog = JMMeetingManager.Shared.DequeueMeetingLogFromOrderedDataSource(meetingLogId);
             meetingList.SelectedItem = meetingLog;
-            JMMeetingManager.Shared.JoinMeeting(meetingLog.MeetingId, null, JCSDK.JCManager.Shared().Client.displayName);
+            JMMeetingManager.Shared.JoinMeeting(meetingLog.MeetingId, null, JCManager.Shared().Client.displayName);
         }
 
         private void moreBtn_Click(object sender, RoutedEventArgs e)

@@ -10,7 +10,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Input;
-using JCSDK.JCMediaDevice;
+using static JCSDK.JCMediaDevice;
 using System.Windows.Controls;
 namespace SelmeVex.Src.Meeting.UI
 {

@@ -1,5 +1,5 @@
 using JCSDK;
-using JCSDK.JCConference;
+using static JCSDK.JCConference;
 using SelmeVex.Src.CustomControls;
 using SelmeVex.Src.Settings;
 using SelmeVex.Utils;

@@ -22,7 +22,7 @@ using SelmeVex.Utils;
 using SelmeVex.Src.Meeting.UI.ContextMenuOnClick;
 using System.Windows.Interop;
 using System.Threading;
-using JCSDK.JCDevice;
+using static JCSDK.JCDevice;
 using System.Windows.Threading;
 using SelmeVex.Src.Settings;
 using MahApps.Metro.Controls.Dialogs;

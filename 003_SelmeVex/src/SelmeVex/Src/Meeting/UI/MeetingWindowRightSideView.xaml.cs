@@ -1,4 +1,4 @@
-using JCSDK.JCConference;
+using static JCSDK.JCConference;
 using SelmeVex.Src.CustomControls;
 using SelmeVex.Src.Meeting.IM;
 using System;

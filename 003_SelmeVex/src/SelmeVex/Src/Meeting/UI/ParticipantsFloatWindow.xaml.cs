@@ -1,4 +1,4 @@
-using JCSDK.JCConference;
+using static JCSDK.JCConference;
 using System;
 using System.Collections.ObjectModel;
 using System.Linq;

@@ -9,7 +9,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 using static JCSDK.JCDoodle;
-using static JCSDK.JCManager;
+using static SelmeVex.JCManager;
 using static SelmeVex.Src.Doodle.DoodleControl;
 
 namespace SelmeVex.Src.Meeting.UI

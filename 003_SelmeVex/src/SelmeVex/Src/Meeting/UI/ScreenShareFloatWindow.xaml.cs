@@ -12,7 +12,7 @@ namespace SelmeVex.Src.Meeting.UI
     using System.Windows.Media.Animation;
     using System.Windows.Shapes;
     using JCSDK;
-    using JCSDK.JCConference;
+    using static JCSDK.JCConference;
     using SelmeVex.Utils;
 
     /// <summary>

@@ -1,5 +1,5 @@
 using JCSDK;
-using JCSDK.JCMediaDevice;
+using static JCSDK.JCMediaDevice;
 using SelmeVex;
 using SelmeVex.Src.Meeting.Util;
 using SelmeVex.Src.Util;
