@@ -1,4 +1,3 @@
-using SelmeVex.Src.GlobalResource;
 using System;
 using System.Windows;
 using System.Windows.Controls;

@@ -1,4 +1,3 @@
-using SelmeVex.Resources.Languages;
 
 namespace SelmeVex
 {

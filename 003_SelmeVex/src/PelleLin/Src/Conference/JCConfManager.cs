@@ -19,8 +19,6 @@ using GalaSoft.MvvmLight.Messaging;
 using Newtonsoft.Json.Linq;
 using PelleLin.Src.Conference;
 using JCSDK;
-using SelmeVex.AboutConference;
-using SelmeVex.Msg;
 using Newtonsoft.Json;
 using PelleLin.Src.Conference.Base;
 using PelleLin.Src.Conference.Base.Model;

@@ -1,7 +1,5 @@
 using static JCSDK.Entity;
 using SelmeVex.Src.Doodle.ToolBar;
-using SelmeVex.Src.Util;
-using Settings;
 using System;
 using System.Windows;
 using System.Windows.Controls;

@@ -1,12 +1,5 @@
-using DalveTra.api;
 using SelmeVex.Src.CustomControls;
-using SelmeVex.Src.Dialog;
-using SelmeVex.Src.Login.model;
 using SelmeVex.Src.Meeting;
-using SelmeVex.Src.Util;
-using SelmeVex.Src.Util.Security;
-using SelmeVex.Src.Util.Sql;
-using SelmeVex.Src.Util.Thread;
 using System;
 using System.Collections.Generic;
 using System.Windows;

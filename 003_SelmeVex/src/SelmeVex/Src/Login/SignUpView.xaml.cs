@@ -1,7 +1,5 @@
 using JCSDK;
-using SelmeVex.AsyncState;
 using SelmeVex.Src.CustomControls;
-using SelmeVex.Src.Util;
 using System;
 using System.Diagnostics;
 using System.Windows;

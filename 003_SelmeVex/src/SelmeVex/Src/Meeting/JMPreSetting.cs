@@ -1,6 +1,5 @@
 using System;
 using SelmeVex.Src.Settings;
-using SelmeVex.Src.Common;
 using SelmeVex.Src.CustomControls;
 
 namespace SelmeVex.Src.Meeting

@@ -2,7 +2,6 @@ using JCSDK;
 using Zenvato.Mtc;
 using Zenvato.Zmf;
 using SelmeVex.Src.CustomControls;
-using SelmeVex.Src.Util;
 using System;
 using System.Collections.Generic;
 using System.IO;

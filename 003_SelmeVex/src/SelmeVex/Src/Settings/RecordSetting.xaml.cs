@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Forms;
 using System.Collections.ObjectModel;
-using SelmeVex.Src.Common;
 using SelmeVex.Src.CustomControls;
 using System.Diagnostics;
 

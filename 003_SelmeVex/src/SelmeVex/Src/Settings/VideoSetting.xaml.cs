@@ -1,5 +1,4 @@
 using JCSDK;
-using SelmeVex.Src.Common;
 using SelmeVex.Src.CustomControls;
 using SelmeVex.Src.Meeting;
 using SelmeVex.Src.Meeting.UI;

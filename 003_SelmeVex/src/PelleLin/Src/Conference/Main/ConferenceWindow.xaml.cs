@@ -15,7 +15,6 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using System.Windows.Interop;
-using SelmeVex.Src.Conference.Main;
 using PelleLin.Src.CustomControls;
 using PelleLin.Src.Conference.ScreenShare;
 using PelleLin.Src.RemoteDesktop;
@@ -41,7 +40,6 @@ using System.Management;
 using SelmeVex.Src.Conference.Doodle;
 using Zenvato.Mtc;
 using System.Xml.Linq;
-using PelleLin.Src.RemoteDesktop.Manager;
 
 namespace PelleLin.Src.Conference.Main
 {

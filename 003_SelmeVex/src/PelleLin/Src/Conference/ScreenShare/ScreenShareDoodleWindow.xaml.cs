@@ -5,7 +5,8 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows;
 using System.Windows.Media;
-using JCConfManager;
+using PelleLin.Src.Conference;
+using static PelleLin.Src.Conference.JCConfManager;
 using PelleLin.Src.Conference.Doodle;
 using JCSDK;
 using static JCSDK.JCDoodle;
@@ -126,7 +127,7 @@ namespace PelleLin.Src.Conference.ScreenShare
             if (_messageReceived == null)
             {
                 _messageReceived = onMessageReceive;
-                JCConfManager.JCConfManager.Shared.ConfMessageReceivedEvent += _messageReceived;
+                JCConfManager.Shared.ConfMessageReceivedEvent += _messageReceived;
             }
 
             if (_mediaEvent == null)
@@ -172,7 +173,7 @@ namespace PelleLin.Src.Conference.ScreenShare
             Messenger.Default.Unregister<string>(this, ScreenShareMenuWindow.DoodleButtonClick);
             if (_messageReceived != null)
             {
-                JCConfManager.JCConfManager.Shared.ConfMessageReceivedEvent -= _messageReceived;
+                JCConfManager.Shared.ConfMessageReceivedEvent -= _messageReceived;
                 _messageReceived = null;
             }
             doodleControl.OnDoodleAction -= OnDoodleAction;
@@ -405,11 +406,11 @@ namespace PelleLin.Src.Conference.ScreenShare
             }
             else if (action.actionType == DoodleActionClearScreenCache)
             {
-                string str = JCConfManager.JCConfManager.Shared.DoodlePresenter.Doodle.stringFromDoodleAction(action);
+                string str = JCConfManager.Shared.DoodlePresenter.Doodle.stringFromDoodleAction(action);
 
-                var selfUserId = JCConfManager.JCConfManager.Shared.Conference.ConferenceInfo.ScreenUserId;
+                var selfUserId = JCConfManager.Shared.Conference.ConferenceInfo.ScreenUserId;
 
-                JCConfManager.JCConfManager.Shared.Conference.SendMessage(DoodlePresenter.ScreenShareDoodle, str, null);
+                JCConfManager.Shared.Conference.SendMessage(DoodlePresenter.ScreenShareDoodle, str, null);
                 
             }
         }
@@ -424,7 +425,7 @@ namespace PelleLin.Src.Conference.ScreenShare
             if (!String.Equals(DoodlePresenter.ScreenShareDoodle, type))
                 return;
 
-            var doodleAction = JCConfManager.JCConfManager.Shared.DoodlePresenter.Doodle.doodleActionFromString(content);
+            var doodleAction = JCConfManager.Shared.DoodlePresenter.Doodle.doodleActionFromString(content);
 
             if (doodleAction != null)
             {

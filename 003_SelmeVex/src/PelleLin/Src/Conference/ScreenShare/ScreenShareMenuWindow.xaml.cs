@@ -15,7 +15,8 @@ using System.Windows;
 using System.Windows.Media.Animation;
 using System.Windows.Threading;
 using GalaSoft.MvvmLight.Messaging;
-using JCConfManager;
+using PelleLin.Src.Conference;
+using static PelleLin.Src.Conference.JCConfManager;
 using PelleLin.Src.Conference.Doodle;
 using PelleLin.Src.Conference.Main;
 using PelleLin.Src.RemoteDesktop;
@@ -111,7 +112,7 @@ namespace PelleLin.Src.Conference.ScreenShare
                 var session = JCRemoteDesktop.GetSession(sessionId);
                 if (session != null)
                 {
-                    var userName = JCConfManager.JCConfManager.Shared.GetParticipant(session.PeerUserId).DisplayName;
+                    var userName = JCConfManager.Shared.GetParticipant(session.PeerUserId).DisplayName;
                     idTextBlock.Text = String.Format("ID: {0}  {1}正在远程控制您的桌面", ConfNumber, userName);
                 }
             }
@@ -223,10 +224,10 @@ namespace PelleLin.Src.Conference.ScreenShare
             else
             {
                 SelmeVex.JCManager.Shared().MediaDevice.enableScreenOrWindowCapture(false, ViewModel.ShareScreenId);
-                var currentConf = JCConfManager.JCConfManager.Shared.Conference.ConferenceInfo;
+                var currentConf = JCConfManager.Shared.Conference.ConferenceInfo;
                 if (currentConf != null && currentConf.ScreenUserId == currentConf.SelfParticipant.UserId)
                 {
-                    JCConfManager.JCConfManager.Shared.Conference.EnableScreenShare(false, ViewModel.ShareScreenId, null);
+                    JCConfManager.Shared.Conference.EnableScreenShare(false, ViewModel.ShareScreenId, null);
                 }
             }
             singleton = null;
@@ -328,7 +329,7 @@ namespace PelleLin.Src.Conference.ScreenShare
         /// </summary>
         private void WhiteBoardButton_Click(object sender, RoutedEventArgs e)
         {
-            JCConfManager.JCConfManager.Shared.OpenWhiteBoardAfterClosed = true;
+            JCConfManager.Shared.OpenWhiteBoardAfterClosed = true;
             stopShareButton_Click(null, null);
         }
 

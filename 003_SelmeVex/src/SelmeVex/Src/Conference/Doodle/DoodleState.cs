@@ -1,4 +1,3 @@
-using PelleLin.Src.Conference.Doodle;
 
 namespace SelmeVex.Src.Conference.Doodle
 {

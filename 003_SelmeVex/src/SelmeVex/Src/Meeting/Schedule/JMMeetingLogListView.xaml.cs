@@ -11,7 +11,6 @@ using System.Windows.Media.Animation;
 using SelmeVex.Utils;
 using System.Windows.Interop;
 using System.Windows.Resources;
-using PopulationTest.Manager;
 using System.Windows.Threading;
 using SelmeVex.Src.CustomControls;
 using System.Windows.Controls.Primitives;

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Controls;
 using SelmeVex.Utils;
 using System.Windows.Media.Animation;
-using SelmeVex.Models;
 using System.Windows.Interop;
 using SelmeVex.Src.Meeting;
 using System.Windows;

@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Media.Animation;
 using SelmeVex.Src.CustomControls;
 using SelmeVex.Src.Meeting;
-using SelmeVex.Src.Utility;
 
 namespace SelmeVex.Src.Meeting.UI
 {

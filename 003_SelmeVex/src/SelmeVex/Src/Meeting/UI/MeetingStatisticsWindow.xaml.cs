@@ -5,7 +5,6 @@ using System.Windows;
 using System.ComponentModel;
 
 using JCSDK;
-using SelmeVex.Src.Pstn;
 using System.Windows.Controls;
 using System.Threading;
 using System.Timers;

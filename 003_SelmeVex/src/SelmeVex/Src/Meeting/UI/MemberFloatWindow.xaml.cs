@@ -1,4 +1,3 @@
-using SelmeVex.Src.Meeting.UI.UserControls;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,8 +1,6 @@
 using JCSDK;
 using static JCSDK.JCMediaDevice;
 using SelmeVex;
-using SelmeVex.Src.Meeting.Util;
-using SelmeVex.Src.Util;
 using SelmeVex.Utils;
 using Newtonsoft.Json.Linq;
 using Zenvato.Zmf;
