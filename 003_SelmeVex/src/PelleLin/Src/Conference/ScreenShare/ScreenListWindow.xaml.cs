@@ -4,7 +4,7 @@
  * reports it can be shared. The first desktop starts selected, and clicking an entry makes it the
  * only selected one. After construction the caller sets StartShareAction and calls
  * StartVideoRender to start live previews. The start button stops the chosen preview, passes the
- * share type and id to the callback and closes the window, and closing stops every remaining
+ * share type, id and display index to the callback and closes the window, and closing stops every remaining
  * preview and empties the list.
  */
 using System;
@@ -17,8 +17,6 @@ using JCSDK;
 using Zenvato.Zmf;
 using SelmeVex;
 using MahApps.Metro.Controls;
-using SelmeVex.Src.MtcDeviceControl;
-using PelleLin.Src.Conference.Main;
 using System.ComponentModel;
 
 namespace PelleLin.Src.Conference.ScreenShare
@@ -84,7 +82,7 @@ namespace PelleLin.Src.Conference.ScreenShare
         /// Invoked by the start button with the share type and the chosen id; it may be left null,
         /// in which case the window just closes.
         /// </summary>
-        public Action<ShareType, string> StartShareAction;
+        public Action<ShareType, string, int> StartShareAction;
 
         protected override void OnClosing(CancelEventArgs e)
         {
@@ -149,6 +147,7 @@ namespace PelleLin.Src.Conference.ScreenShare
             ScreenItem item = GetSelectedScreenItem();
 
             string screenId = "";
+            int displayIndex = 0;
 
             ShareType type;
 
@@ -161,14 +160,15 @@ namespace PelleLin.Src.Conference.ScreenShare
                 // The chosen entry's preview is stopped before the callback runs; the others stop
                 // later, when Close triggers OnClosing.
                 item.StopRender();
-                if (item.IsDesktop) { type = ShareType.Desktop; }
+                // Desktops are added first, so a desktop's place in the list is its display index.
+                if (item.IsDesktop) { type = ShareType.Desktop; displayIndex = mDataSource.IndexOf(item); }
                 else { type = ShareType.Window; }
                 screenId = item.ScreenId;
             }
 
             if (StartShareAction != null)
             {
-                StartShareAction(type, screenId);
+                StartShareAction(type, screenId, displayIndex);
             }
 
             this.Close();
@@ -191,7 +191,7 @@ namespace PelleLin.Src.Conference.ScreenShare
             if (String.IsNullOrEmpty(windowName)) { return true; }
             // Excludes the conference window by its current title, plus a few fixed titles and one
             // title prefix, so these never show up as share targets.
-            if (windowName == ConferenceWindow.CurrentWindow().Title || windowName == "创建会议" || windowName == "拨号入会" || windowName == "设备选择" ||
+            if (windowName == Application.Current.Windows.OfType<SelmeVex.Src.Meeting.UI.MeetingWindow>().Select(w => w.Title).FirstOrDefault() || windowName == "创建会议" || windowName == "拨号入会" || windowName == "设备选择" ||
                 windowName.StartsWith("DalveTra Demo")
                 )
             {

@@ -31,6 +31,7 @@ using SelmeVex.Src.Meeting.IM;
 using SelmeVex.Src.Meeting.Menu;
 using SelmeVex.Src.Meeting.AlertView;
 using MahApps.Metro.Controls;
+using PelleLin.Src.Conference.ScreenShare;
 using Convert = System.Convert;
 
 namespace SelmeVex.Src.Meeting.UI {
