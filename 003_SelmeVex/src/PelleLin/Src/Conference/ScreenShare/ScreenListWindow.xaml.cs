@@ -4,8 +4,8 @@
  * reports it can be shared. The first desktop starts selected, and clicking an entry makes it the
  * only selected one. After construction the caller sets StartShareAction and calls
  * StartVideoRender to start live previews. The start button stops the chosen preview, passes the
- * share type, id and display index to the callback and closes the window, and closing stops every remaining
- * preview and empties the list.
+ * share type, id and display index to the callback and closes the window, and closing stops every
+ * remaining preview and empties the list.
  */
 using System;
 using System.Collections.ObjectModel;
@@ -79,8 +79,8 @@ namespace PelleLin.Src.Conference.ScreenShare
         }
 
         /// <summary>
-        /// Invoked by the start button with the share type and the chosen id; it may be left null,
-        /// in which case the window just closes.
+        /// Invoked by the start button with the share type, the chosen id and the display index (a
+        /// desktop's index, 0 otherwise); it may be left null, in which case the window just closes.
         /// </summary>
         public Action<ShareType, string, int> StartShareAction;
 
