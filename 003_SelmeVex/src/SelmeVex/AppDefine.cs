@@ -23,7 +23,7 @@ namespace SelmeVex
         {
             get
             {
-                return Res.Strings.AppName;
+                return Strings.AppName;
             }
         }
 

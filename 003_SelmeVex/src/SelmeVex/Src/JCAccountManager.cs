@@ -67,7 +67,7 @@ namespace SelmeVex.Src
         private readonly string status = "status";
         private readonly string productSkuEntity = "productSkuEntity";
         private readonly string personLimit = "personLimit";
-        readonly Settings _settings = Settings.Default;
+        readonly Properties.Settings _settings = Properties.Settings.Default;
         public Action NicknameChangedAction;
         string _nickname;
 
@@ -295,7 +295,7 @@ namespace SelmeVex.Src
         {
             get
             {
-                string name = Settings.Default.AnonymousJoinNickname;
+                string name = Properties.Settings.Default.AnonymousJoinNickname;
                 if (string.IsNullOrEmpty(name))
                 {
                     string s = WindowsIdentity.GetCurrent().Name;
@@ -305,8 +305,8 @@ namespace SelmeVex.Src
                         s = s.Substring(index + 1);
                     }
                     name = s + " PC";
-                    Settings.Default.AnonymousJoinNickname = name;
-                    Settings.Default.Save();
+                    Properties.Settings.Default.AnonymousJoinNickname = name;
+                    Properties.Settings.Default.Save();
                 }
                 return name;
             }

@@ -180,7 +180,7 @@ namespace SelmeVex.Src.Main
 			this.btnCamera.IsSelected = JMSetting.Shard().IsCameraOnWhenJoinMeeting;
 			this.EnableJoinButton();
 			base.IsVisibleChanged += new DependencyPropertyChangedEventHandler(this.JoinOrCreateMeetingView_IsVisibleChanged);
-			JMSetting.Shard().DeviceChanged = (DeviceSelectChanged)Delegate.Combine(JMSetting.Shard().DeviceChanged, new DeviceSelectChanged(this.DeviceChanged));
+			JMSetting.Shard().DeviceChanged += this.DeviceChanged;
 		}
 
 		private void DeviceChanged(DeviceType deviceType, string deviceId)
@@ -195,7 +195,7 @@ namespace SelmeVex.Src.Main
 
 		private void ChangeVideoHeightAndWidth()
 		{
-			if (JMSetting.Shard().AspectRatio == CameraAspectRatio.Original)
+			if (JMSetting.Shard().AspectRatio == JMSetting.JMSettingAspectRatio.Original)
 			{
 				this.myview.mainGrid.Width = double.NaN;
 				((Border)this.myview.mainGrid.Children[0]).Width = double.NaN;

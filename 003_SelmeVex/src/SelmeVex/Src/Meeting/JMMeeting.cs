@@ -567,7 +567,7 @@ namespace SelmeVex.Src.Meeting
 
         private void ShareMenuButton_Click(ScreenShareControlMenu menu, ScreenShareControlMenu.ButtonType type)
         {
-            if (type == ScreenShareControlMenu.ButtonType.Share)
+            if (type == ScreenShareControlMenu.ButtonType.Stop)
             {
                 StopShare();
             }
@@ -865,7 +865,7 @@ namespace SelmeVex.Src.Meeting
             {
                 zmfRect.Top += 28;
             }
-            ZmfVideo.DesktopCaptureStart(desktopId, (UInt32)(16),
+            ZmfVideo.DesktopCaptureStart(desktopId, 16,
                 zmfRect.Top,
                 zmfRect.Bottom,
                 zmfRect.Left,

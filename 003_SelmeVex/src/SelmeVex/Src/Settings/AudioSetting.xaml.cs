@@ -249,7 +249,7 @@ namespace SelmeVex.Src.Settings
             ++JMSetting.Shard().MicrophoneCount;
             ++JMSetting.Shard().SpeakerCount;
 
-            MtcConf.Mtc_ConfTestStart(MtcConf.MTC_CONF_TEST_MIC, null);
+            MtcConf.Mtc_ConfTestStart((uint)MtcConf.MTC_CONF_TEST_MIC, null);
             microphonetestTimer = new DispatcherTimer();
             microphonetestTimer.Interval = TimeSpan.FromMilliseconds(100);
             microphonetestTimer.Tick += new EventHandler(MicrophonetestTimer_Tick);
@@ -276,7 +276,7 @@ namespace SelmeVex.Src.Settings
                 }
             }
 
-            MtcConf.Mtc_ConfTestStop(MtcConf.MTC_CONF_TEST_MIC);
+            MtcConf.Mtc_ConfTestStop((uint)MtcConf.MTC_CONF_TEST_MIC);
             if (microphonetestTimer != null)
             {
                 microphonetestTimer.Tick -= new EventHandler(MicrophonetestTimer_Tick);
@@ -313,7 +313,7 @@ namespace SelmeVex.Src.Settings
             }
 
             string wav = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location) + "\\Res\\Ring\\Spring_Ding_Dong.wav";
-            MtcConf.Mtc_ConfTestStart(MtcConf.MTC_CONF_TEST_SPK, wav);
+            MtcConf.Mtc_ConfTestStart((uint)MtcConf.MTC_CONF_TEST_SPK, wav);
             ++JMSetting.Shard().SpeakerCount;
 
             speakertestTimer = new DispatcherTimer();
@@ -336,7 +336,7 @@ namespace SelmeVex.Src.Settings
                 }
             }
 
-            MtcConf.Mtc_ConfTestStop(MtcConf.MTC_CONF_TEST_SPK);
+            MtcConf.Mtc_ConfTestStop((uint)MtcConf.MTC_CONF_TEST_SPK);
             if (speakertestTimer != null)
             {
                 speakertestTimer.Tick -= new EventHandler(SpeakertestTimer_Tick);

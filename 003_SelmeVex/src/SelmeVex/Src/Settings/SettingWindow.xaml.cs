@@ -11,8 +11,6 @@ namespace SelmeVex.Src.Settings
     /// SettingWindow.xaml 的交互逻辑
     /// </summary>
 
-    public delegate void DeviceSelectChanged();
-
     public partial class SettingWindow : Window
     {
         public enum SettingModes { 

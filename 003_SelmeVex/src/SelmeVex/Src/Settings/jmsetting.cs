@@ -13,16 +13,6 @@ using Newtonsoft.Json.Converters;
 
 namespace SelmeVex.Src.Settings
 {
-    enum DeviceType
-    {
-        Camera,
-        Intput,
-        Output,
-        AspectRatio
-    }
-
-    delegate void DeviceSelectChanged(DeviceType deviceType, string deviceId);
-
     class JMSetting
     {
         public event DeviceSelectChanged DeviceChanged;
@@ -244,7 +234,9 @@ namespace SelmeVex.Src.Settings
 
         public enum JMSettingAspectRatio {
             Width16Height9,
-            Width1Height1
+            Width1Height1,
+            Auto = Width16Height9,
+            Original = Width16Height9
         }
 
         JMSettingAspectRatio _aspectRatio;

@@ -210,7 +210,7 @@ namespace SelmeVex.Src.Meeting.Schedule
             var meetingLogId = ((Button)sender).Tag.ToString();
             var meetingLog = JMMeetingManager.Shared.DequeueMeetingLogFromOrderedDataSource(meetingLogId);
             meetingList.SelectedItem = meetingLog;
-            JMMeetingManager.Shared.DeleteMeetingLog(meetingLog, Window.GetWindow(this));
+            JMMeetingManager.Shared.DeleteMeetingLog(meetingLog, Window.GetWindow(this), null);
         }
 
         void copyLinkItem_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
@@ -264,7 +264,7 @@ namespace SelmeVex.Src.Meeting.Schedule
         {
             HidePopup();
             var meetingLog = (JMMeetingLog)meetingList.SelectedItem;
-            JMMeetingManager.Shared.DeleteMeetingLog(meetingLog, Window.GetWindow(this));
+            JMMeetingManager.Shared.DeleteMeetingLog(meetingLog, Window.GetWindow(this), null);
         }
 
         private void meetingInformation_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)

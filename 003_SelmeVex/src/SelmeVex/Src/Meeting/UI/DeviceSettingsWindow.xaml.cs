@@ -12,23 +12,9 @@ using System.Windows;
 using System.Windows.Input;
 using static JCSDK.JCMediaDevice;
 using System.Windows.Controls;
+using SelmeVex.Src.Settings;
 namespace SelmeVex.Src.Meeting.UI
 {
-    /// <summary>
-    /// Tells the event subscriber which kind of device an id belongs to; this window only raises
-    /// Camera, Intput and Output.
-    /// </summary>
-    public enum DeviceType
-    {
-        Camera = 0,
-        Intput = 1,
-        Output = 2,
-        AspectRatio = 3
-    };
-
-    //用于通知系统设置页面更改
-    public delegate void DeviceSelectChanged(DeviceType deviceType, String deviceId);
-
     /// <summary>
     /// Interaction logic for DeviceSettingsWindow.xaml
     /// </summary>

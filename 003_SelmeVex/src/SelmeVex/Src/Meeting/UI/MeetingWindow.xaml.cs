@@ -665,7 +665,7 @@ namespace SelmeVex.Src.Meeting.UI {
                     // Camera reuse the toggle handlers with null arguments.
                     _floatWindow.ButonAction = delegate (MeetingFloatWindow w, MeetingFloatWindow.ButtonActionType type)
                     {
-                        if (type == MeetingFloatWindow.ButtonActionType.Restore)
+                        if (type == MeetingFloatWindow.ButtonActionType.Back)
                         {
                             w.Visibility = Visibility.Hidden;
                             this.Visibility = Visibility.Visible;
