@@ -74,10 +74,12 @@ namespace SelmeVex
             signUpLoginControl.Visibility = Visibility.Collapsed;
             mainEntryControl.UpdateUI();
             mainEntryControl.Visibility = Visibility.Visible;
+            JMMeetingManager.Shared.RefreshMeetingLog(); //读取本账号的会议记录
         }
 
         private void OnLogout(JCClient.JCClientReason reason)
         {
+            JMMeetingManager.Shared.Clear(); //清除上个账号的会议记录
             ShowLoginChoice();
             if (reason != JCClient.JCClientReason.NONE)
             {
