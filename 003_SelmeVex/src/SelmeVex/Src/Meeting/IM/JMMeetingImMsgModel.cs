@@ -38,6 +38,14 @@ namespace SelmeVex.Src.Meeting.IM
             Timestamp = timestamp;
         }
 
+        /// <summary>
+        /// 时间分隔行显示的时间
+        /// </summary>
+        public string TimeString
+        {
+            get { return Type == IMMsgType.MsgTypeTime ? TimeUtil.Convert2DateTime((long)Timestamp).ToString("HH:mm") : null; }
+        }
+
         public event PropertyChangedEventHandler PropertyChanged;
 
         protected virtual void OnPropertyChanged(string propertyName)
