@@ -436,7 +436,7 @@ namespace JCSDK
                 if (reason != JCConferenceReason.JCConferenceReasonNone)
                 {
                     Cloud.Log("join " + info?.ConfNumber + " failed: " + reason);
-                    SetState(JCConferenceState.Idle);
+                    SetState(JCConferenceState.Idle, true);
                     _callback?.onConferenceJoin(false, (int)reason);
                     return;
                 }
@@ -462,7 +462,7 @@ namespace JCSDK
                 _messagesSent = 0;
                 _chatsSent = 0;
                 Cloud.Log("joined " + info.ConfNumber + " as " + self.UserId + (chairman ? " (host)" : ""));
-                SetState(JCConferenceState.Joined);
+                SetState(JCConferenceState.Joined, true);
                 _callback?.onConferenceJoin(true, (int)reason);
             });
         }
@@ -554,16 +554,25 @@ namespace JCSDK
                 }
                 ConferenceInfo = null;
                 Cloud.Log("left " + info.ConfNumber + ": " + reason);
-                SetState(JCConferenceState.Idle);
+                SetState(JCConferenceState.Idle, true);
                 _callback?.onConferenceLeave((int)reason);
             });
         }
 
-        private void SetState(JCConferenceState state)
+        /// <summary>Reports the change later, or at once when already answering on the dispatcher.</summary>
+        private void SetState(JCConferenceState state, bool answering = false)
         {
             JCConferenceState old = State;
             State = state;
-            if (old != state)
+            if (old == state)
+            {
+                return;
+            }
+            if (answering)
+            {
+                _callback?.onConferenceStateChange((int)state, (int)old);
+            }
+            else
             {
                 Cloud.Later(() => _callback?.onConferenceStateChange((int)state, (int)old));
             }
