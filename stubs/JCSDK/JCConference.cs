@@ -25,15 +25,14 @@ namespace JCSDK
         public enum JCConferenceReason
         {
             JCConferenceReasonNone = 0,
-            JCConferenceReasonNotLogin = 1,
-            JCConferenceReasonNotFound = 2,
-            JCConferenceReasonPassword = 3,
-            JCConferenceReasonLocked = 4,
-            JCConferenceReasonNotPermitted = 5,
-            JCConferenceReasonLeave = 6,
-            JCConferenceReasonOver = 7,
-            JCConferenceReasonKickout = 8,
-            JCConferenceReasonKickoutExpired = 9,
+            JCConferenceReasonNotFound = 1,
+            JCConferenceReasonPassword = 2,
+            JCConferenceReasonLocked = 3,
+            JCConferenceReasonNotPermitted = 4,
+            JCConferenceReasonLeave = 5,
+            JCConferenceReasonOver = 6,
+            JCConferenceReasonKickout = 7,
+            JCConferenceReasonKickoutExpired = 8,
         }
 
         public enum JCConferenceCommandInfoType
@@ -119,9 +118,7 @@ namespace JCSDK
             NSDisconnect = 0,
             NSVeryBad = 1,
             NSBad = 2,
-            NSNormal = 3,
-            NSGood = 4,
-            NSVeryGood = 5,
+            NSGood = 3,
         }
 
         public enum JCConferenceReserveInfoMediaType
@@ -134,7 +131,6 @@ namespace JCSDK
         {
             Add = 0,
             Update = 1,
-            Remove = 2,
         }
 
         public class JCConferenceParticipant
@@ -997,11 +993,15 @@ namespace JCSDK
 
         #region Queries and reserved meetings
 
-        /// <summary>Whether a meeting is going (started, or reserved and so joinable); result through onQueryGoingConfResult.</summary>
+        /// <summary>Whether a meeting is going (started and not ended), with its participants; result through onQueryGoingConfResult.</summary>
         public int QueryGoingConf(string confNumber)
         {
             int id = Cloud.NextOperationId();
-            JCConferenceInfo info = FindMeeting(confNumber);
+            JCConferenceInfo info;
+            lock (Cloud.StartedMeetings)
+            {
+                Cloud.StartedMeetings.TryGetValue(confNumber ?? "", out info);
+            }
             List<JCConferenceParticipant> members = info?.Participants.ToList();
             JCConferenceReason reason = info == null ? JCConferenceReason.JCConferenceReasonNotFound : JCConferenceReason.JCConferenceReasonNone;
             Cloud.Later(() => _callback?.onQueryGoingConfResult(id, info != null, (int)reason, info, members));
