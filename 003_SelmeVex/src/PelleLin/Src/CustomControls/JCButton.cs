@@ -7,7 +7,7 @@
 using System.Windows;
 using System.Windows.Controls;
 
-namespace PelleLin.Src.CustomControls
+namespace SelmeVex.Src.CustomControls
 {
     public class JCButton : Button
     {
@@ -119,6 +119,32 @@ namespace PelleLin.Src.CustomControls
         {
             get { return (bool) GetValue(IsSelectedProperty); }
             set { SetValue(IsSelectedProperty, value); }
+        }
+
+        /// <summary>
+        /// 副标题：显示在按钮右侧的灰色文字（如菜单项中的版本号、账号），为空时不显示
+        /// </summary>
+        public static readonly DependencyProperty SecondTextProperty =
+            DependencyProperty.Register("SecondText", typeof (string), typeof (JCButton),
+                new PropertyMetadata(""));
+
+        public string SecondText
+        {
+            get { return (string) GetValue(SecondTextProperty); }
+            set { SetValue(SecondTextProperty, value); }
+        }
+
+        /// <summary>
+        /// 按下时的效果名，由默认样式的触发器识别（如 "MeetingEntranceClickStyle"：按下时变暗）
+        /// </summary>
+        public static readonly DependencyProperty ClickStyleProperty =
+            DependencyProperty.Register("ClickStyle", typeof (string), typeof (JCButton),
+                new PropertyMetadata(""));
+
+        public string ClickStyle
+        {
+            get { return (string) GetValue(ClickStyleProperty); }
+            set { SetValue(ClickStyleProperty, value); }
         }
 
         static JCButton()

@@ -10,11 +10,13 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
+using JCSDK;
+using PelleLin;
 using SelmeVex;
 
-namespace PelleLin.Src.CustomControls
+namespace SelmeVex.Src.CustomControls
 {
-    class JCContextMenu
+    public class JCContextMenu
     {
         /// <summary>
         /// Each title is both the visible header and the value a click handler can compare against.
@@ -138,6 +140,51 @@ namespace PelleLin.Src.CustomControls
                 Strings.CopyInvitation
             };
             return JCContextMenu.CreateIconTextContextMenu(iconPaths, titles, itemClick);
+        }
+
+        /// <summary>
+        /// Two text items, video recording then audio-only recording; the click handler tells them
+        /// apart by Header (Strings.RecordMeetingAudio). arrowStyleKey names the ContextMenu style
+        /// whose arrow points at the button ("ContextMenuTopArrow" below it, "ContextMenuBottomArrow"
+        /// above it).
+        /// </summary>
+        public static ContextMenu CreateRecordContextMenu(RoutedEventHandler itemClick, string arrowStyleKey)
+        {
+            List<string> titles = new List<string>()
+            {
+                Strings.RecordMeetingVideo,
+                Strings.RecordMeetingAudio
+            };
+            ContextMenu contextMenu = JCContextMenu.CreateTextContextMenu(titles, itemClick);
+            contextMenu.Style = (Style) Application.Current.FindResource(arrowStyleKey);
+            return contextMenu;
+        }
+
+        /// <summary>
+        /// One checkable item per chat permission; the item whose value equals currentPermission
+        /// (an int of JCConferenceChatPermissionType) is checked. Headers follow the language
+        /// dictionary, and the click handler compares them with Strings.Get of the same keys.
+        /// </summary>
+        public static ContextMenu CreateChatPermissionContextMenu(int currentPermission, RoutedEventHandler itemClick)
+        {
+            var permissions = new Dictionary<JCConference.JCConferenceChatPermissionType, string>()
+            {
+                { JCConference.JCConferenceChatPermissionType.kJCConferenceChatPermissionFreeChat, "STRING_FreeChat" },
+                { JCConference.JCConferenceChatPermissionType.kJCConferenceChatPermissionPublicOnly, "STRING_PublicChatOnly" },
+                { JCConference.JCConferenceChatPermissionType.kJCConferenceChatPermissionWithHostOnly, "STRING_ChatWithHostOnly" },
+                { JCConference.JCConferenceChatPermissionType.kJCConferenceChatPermissionForbidChat, "STRING_ForbidChat" }
+            };
+            ContextMenu contextMenu = new ContextMenu();
+            foreach (var permission in permissions)
+            {
+                JCMenuItem menuItem = new JCMenuItem(permission.Value, Meeting.Menu.Items.CheckIconPath);
+                menuItem.IsChecked = (int) permission.Key == currentPermission;
+                if (itemClick != null)
+                    menuItem.Click += itemClick;
+                menuItem.Style = (Style) Application.Current.FindResource("SelectIconTextMenuItem");
+                contextMenu.Items.Add(menuItem);
+            }
+            return contextMenu;
         }
     }
 }

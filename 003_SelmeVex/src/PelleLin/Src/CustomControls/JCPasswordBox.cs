@@ -15,7 +15,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 
-namespace PelleLin.Src.CustomControls
+namespace SelmeVex.Src.CustomControls
 {
     public class JCPasswordBox : TextBox
     {
@@ -220,6 +220,24 @@ namespace PelleLin.Src.CustomControls
             }
         }
         #endregion
+
+        /// <summary>
+        /// 输入不合规时为 true，默认样式把底线画成红色
+        /// </summary>
+        public static readonly DependencyProperty IsInputErrorProperty =
+            DependencyProperty.Register("IsInputError", typeof(bool), typeof(JCPasswordBox), new PropertyMetadata(false));
+
+        public bool IsInputError
+        {
+            get
+            {
+                return (bool)GetValue(IsInputErrorProperty);
+            }
+            set
+            {
+                SetValue(IsInputErrorProperty, value);
+            }
+        }
 
         static JCPasswordBox()
         {

@@ -10,7 +10,7 @@ using System.Windows.Controls;
 using System.Windows.Media;
 
 
-namespace PelleLin.Src.CustomControls
+namespace SelmeVex.Src.CustomControls
 {
     /// <summary>
     /// 提供指示焦点和提示输入类型的文本框
@@ -119,6 +119,24 @@ namespace PelleLin.Src.CustomControls
             set
             {
                 SetValue(LineColorFocusedProperty, value);
+            }
+        }
+
+        /// <summary>
+        /// 输入不合规时为 true，默认样式把底线画成红色
+        /// </summary>
+        public static readonly DependencyProperty IsInputErrorProperty =
+            DependencyProperty.Register("IsInputError", typeof(bool), typeof(JCTextBox), new PropertyMetadata(false));
+
+        public bool IsInputError
+        {
+            get
+            {
+                return (bool)GetValue(IsInputErrorProperty);
+            }
+            set
+            {
+                SetValue(IsInputErrorProperty, value);
             }
         }
 

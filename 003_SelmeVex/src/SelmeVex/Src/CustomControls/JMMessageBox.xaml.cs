@@ -120,6 +120,34 @@ namespace SelmeVex.Src.CustomControls
         public static string ShowInputTextBox(Window owner, string caption, string oldvalue, MessageBoxButton button, string buttonTitle)
         {
             JMMessageBox box = new JMMessageBox();
+            SetInputLayout(box, owner, caption, oldvalue, button, buttonTitle);
+            box._showmode = ShowModes.ShowDialog;
+            // `CustomButtonAction` is null here, so OK sets `DialogResult` to true, while Cancel
+            // and Close set it to false.
+            bool? res = box.ShowDialog();
+            switch (button)
+            {
+                case MessageBoxButton.OKCancel:
+                    if (res == true)
+                    {
+                        return box.TextBox.Text;
+                    }
+                    break;
+                case MessageBoxButton.OK:
+                    break;
+                case MessageBoxButton.YesNo:
+                    break;
+                default:
+                    break;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// The input layout shared by `ShowInputTextBox` and `InputMessageWindow`.
+        /// </summary>
+        internal static void SetInputLayout(JMMessageBox box, Window owner, string caption, string oldvalue, MessageBoxButton button, string buttonTitle)
+        {
             // For example, 268 − 40 gives a grid height of 228.
             box.mainGrid.Height = InputHeight - 40;
             box.mainGrid.RowDefinitions[0].Height = new System.Windows.GridLength(64);
@@ -148,7 +176,7 @@ namespace SelmeVex.Src.CustomControls
                     break;
                 case MessageBoxButton.OKCancel:
                     break;
-                case MessageBoxButton.CancelRetryContinue:
+                case (MessageBoxButton)6: // Win32 MB_CANCELTRYCONTINUE
                     break;
                 case MessageBoxButton.YesNoCancel:
                     break;
@@ -157,26 +185,6 @@ namespace SelmeVex.Src.CustomControls
                 default:
                     break;
             }
-            box._showmode = ShowModes.ShowDialog;
-            // `CustomButtonAction` is null here, so OK sets `DialogResult` to true, while Cancel
-            // and Close set it to false.
-            bool? res = box.ShowDialog();
-            switch (button)
-            {
-                case MessageBoxButton.OKCancel:
-                    if (res == true)
-                    {
-                        return box.TextBox.Text;
-                    }
-                    break;
-                case MessageBoxButton.OK:
-                    break;
-                case MessageBoxButton.YesNo:
-                    break;
-                default:
-                    break;
-            }
-            return null;
         }
 
         //默认 取消为空
@@ -185,7 +193,7 @@ namespace SelmeVex.Src.CustomControls
             return JMMessageBox.Show(owner, messageBoxText, null, MessageBoxButton.OKCancel, null);
         }
         //默认 取消为空
-        public static MessageBoxResult Show(Window owner, string messageBoxText, string caption, MessageBoxButton button, string OkbuttonTitle)
+        public static MessageBoxResult Show(Window owner, string messageBoxText, string caption, MessageBoxButton button, string OkbuttonTitle = null)
         {
             return JMMessageBox.Show(owner, messageBoxText, caption, button, null, OkbuttonTitle);
         }
@@ -232,7 +240,7 @@ namespace SelmeVex.Src.CustomControls
                     break;
                 case MessageBoxButton.OKCancel:
                     break;
-                case MessageBoxButton.CancelRetryContinue:
+                case (MessageBoxButton)6: // Win32 MB_CANCELTRYCONTINUE
                     break;
                 case MessageBoxButton.YesNoCancel:
                     break;
@@ -270,7 +278,7 @@ namespace SelmeVex.Src.CustomControls
                     break;
                 case MessageBoxButton.OKCancel:
                     break;
-                case MessageBoxButton.CancelRetryContinue:
+                case (MessageBoxButton)6: // Win32 MB_CANCELTRYCONTINUE
                     break;
                 case MessageBoxButton.YesNoCancel:
                     break;

@@ -107,7 +107,7 @@ namespace SelmeVex.Src.CustomControls
             w.Show();
         }
 
-        public static void ShowWarningOnWindow(Window owner, string text, int hidetime)
+        public static void ShowWarningOnWindow(Window owner, string text, int hidetime = 2)
         {
             var imagepath = "pack://application:,,,/Res/MeetingIcon/warning_28.png";
             ShowOnWindow(owner, imagepath, text, hidetime, false);
@@ -120,7 +120,7 @@ namespace SelmeVex.Src.CustomControls
         /// When an owner is visible, the notice is owned by it, so `OnRender` centres the notice
         /// over the owner.
         /// </summary>
-        public static void ShowOnWindow(Window owner, string imagepath, string text, int hidetime, bool isOpenFile = false)
+        public static void ShowOnWindow(Window owner, string imagepath, string text, int hidetime = 2, bool isOpenFile = false)
         {
             if (owner == null || !owner.IsVisible)
             {
