@@ -173,6 +173,7 @@ namespace SelmeVex.Src.CustomControls.Notation
 
         private void OnTextBlockMouseLeftButtonDown( object sender, MouseButtonEventArgs e )
         {
+            if (e.ClickCount < 2) return;
             // Reached by a double-click on the display template. Only the annotation's creator may
             // open the editor, and only while Editable is true.
             if( Editable&& _annotation.CreatorId == JCManager.Shared().Client.userId )
