@@ -111,6 +111,10 @@ namespace JCSDK
             JCConferencePropertyTypeMuteOnEntry = 1,
             JCConferencePropertyTypeAutoUnmuteVideo = 2,
             JCConferencePropertyTypeMuteOnEntryVideo = 3,
+            kJMConferencePropertyAllowParticipantUnmute = JCConferencePropertyTypeAutoUnmute,
+            kJCConferencePropertyParticipantMuteWhenJoined = JCConferencePropertyTypeMuteOnEntry,
+            kJCConferencePropertyAllowParticipantOpenVideo = JCConferencePropertyTypeAutoUnmuteVideo,
+            kJCConferencePropertyParticipantVideoOffWhenJoined = JCConferencePropertyTypeMuteOnEntryVideo,
         }
 
         public enum JCConferenceNetStatus

@@ -6,6 +6,7 @@
  * zero-sized windows.
  */
 using System;
+using SelmeVex.Utils;
 using System.ComponentModel;
 using System.Threading;
 using System.Windows;
