@@ -60,6 +60,17 @@ namespace SelmeVex.Properties
             set { this["AutoLogin"] = value; }
         }
 
+        /// <summary>
+        /// 自动登录的方式（JMLoginType）
+        /// </summary>
+        [UserScopedSetting()]
+        [DefaultSettingValue("0")]
+        public int LoginType
+        {
+            get { return ((int)(this["LoginType"])); }
+            set { this["LoginType"] = value; }
+        }
+
         [UserScopedSetting()]
         [DefaultSettingValue("False")]
         public bool SavePassword
