@@ -9,7 +9,6 @@ using SelmeVex.AboutMessenger;
 using SelmeVex.Model;
 using SelmeVex.Utils;
 using SelmeVex.Properties;
-using SelmeVex.UserControls;
 
 namespace SelmeVex.ViewModel
 {
@@ -221,7 +220,7 @@ namespace SelmeVex.ViewModel
         private void OnLogined(LoginResponse response)
         {
             ToUnLogin();
-            if (response.ErrorType == LoginErrorType.NoError)
+            if (response.ErrorType == LoginErrorType.None)
             {
                 _settings.Username = User.Id;
                 _settings.EnterpriseLoginServer = User.Address;

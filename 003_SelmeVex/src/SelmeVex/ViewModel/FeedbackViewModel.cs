@@ -5,7 +5,6 @@ using GalaSoft.MvvmLight.Command;
 using JCSDK;
 using static JCSDK.JCTool;
 using SelmeVex.Utils;
-using SelmeVex.UserControls;
 
 namespace SelmeVex.ViewModel
 {

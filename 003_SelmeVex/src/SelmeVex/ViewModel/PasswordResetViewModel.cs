@@ -6,10 +6,8 @@ using System.Windows;
 using JCSDK;
 using SelmeVex.AboutMessenger;
 using SelmeVex.Properties;
-using SelmeVex.UserControls;
 using SelmeVex.Utils;
 using SelmeVex.Service;
-using SelmeVex.View;
 using System.Windows.Threading;
 
 namespace SelmeVex.ViewModel
@@ -198,7 +196,7 @@ namespace SelmeVex.ViewModel
 
         private void OnRequestAuthCode(RequestVerificationCodeResponse response)
         {
-            if (response.ErrorType == RequestVerificationCodeErrorType.Ok)
+            if (response.ErrorType == RequestVerificationCodeErrorType.None)
             {
                 Time = 60;
                 VerificationButtonStyle = "SendedVerificationButtonStyle";
@@ -234,7 +232,7 @@ namespace SelmeVex.ViewModel
 
         private void OnFetchPassword(FetchPasswordResponse response)
         {
-            if (response.ErrorType == FetchPasswordErrorType.Ok)
+            if (response.ErrorType == FetchPasswordErrorType.None)
             {
                 if (!_manager.EmailLogin(Email, response.Password))
                 {
@@ -258,13 +256,13 @@ namespace SelmeVex.ViewModel
 
         private void OnLogined(LoginResponse response)
         {
-            if (response.ErrorType == LoginErrorType.Ok)
+            if (response.ErrorType == LoginErrorType.None)
             {
                 _accountService.OldPasswordEnabled = false;
 
-                new ChangePasswordView().ShowDialog();
+                new ChangePasswordWindow().ShowDialog();
 
-                _messenger.Send(nameof(StartAndJoinViewModel), "MainChangeView");
+                _messenger.Send("StartAndJoinViewModel", "MainChangeView");
             }
             else
             {

@@ -8,7 +8,6 @@ using System.Text;
 using System.Threading.Tasks;
 using System.Windows;
 using SelmeVex.AboutMessenger;
-using SelmeVex.UserControls;
 using SelmeVex.Utils;
 using GalaSoft.MvvmLight.Messaging;
 
@@ -173,7 +172,7 @@ namespace SelmeVex.ViewModel
 
         private void GoBack()
         {
-            _messenger.Send(nameof(InitViewModel), "MainChangeView");
+            _messenger.Send("InitViewModel", "MainChangeView");
         }
 
         private void ForgetPassword()
@@ -190,7 +189,7 @@ namespace SelmeVex.ViewModel
         {
             ToUnLogin();
 
-            if (response.ErrorType == LoginErrorType.Ok)
+            if (response.ErrorType == LoginErrorType.None)
             {
                 _settings.Email = Email;
                 _settings.EmailAutoLogin = AutoLogin;
@@ -202,7 +201,7 @@ namespace SelmeVex.ViewModel
 
                 _settings.Save();
 
-                _messenger.Send(nameof(StartAndJoinViewModel), "MainChangeView");
+                _messenger.Send("StartAndJoinViewModel", "MainChangeView");
             }
             else if (response.ErrorType == LoginErrorType.NoUser)
             {

@@ -1,7 +1,6 @@
 /*
  * A window whose constructor only loads its XAML; it defines no behaviour or data of its own.
  */
-using PelleLin.Src.Define;
 using System.Windows;
 using System.Windows.Controls;
 
