@@ -1,7 +1,7 @@
 /*
  * User-scoped settings kept between runs (user.config). Every value is read and written by the
  * app itself; the *JsonString ones hold a JSON object that JMSetting / JCAccountManager parse
- * with JObject.Parse, so they start as an empty object.
+ * with JObject.Parse, so they start as (and read an empty value as) an empty object.
  */
 using System.Configuration;
 
@@ -17,6 +17,14 @@ namespace SelmeVex.Properties
             {
                 return defaultInstance;
             }
+        }
+
+        /// <summary>
+        /// 空值（例如某些设置提供程序把未改动的项存成空串）当作空的 JSON 对象
+        /// </summary>
+        private static string JsonOrEmptyObject(string json)
+        {
+            return string.IsNullOrEmpty(json) ? "{}" : json;
         }
 
         /// <summary>
@@ -123,7 +131,7 @@ namespace SelmeVex.Properties
         [DefaultSettingValue("{}")]
         public string MeetingSettingJsonString
         {
-            get { return ((string)(this["MeetingSettingJsonString"])); }
+            get { return JsonOrEmptyObject((string)(this["MeetingSettingJsonString"])); }
             set { this["MeetingSettingJsonString"] = value; }
         }
 
@@ -131,7 +139,7 @@ namespace SelmeVex.Properties
         [DefaultSettingValue("{}")]
         public string RecordSettingJsonString
         {
-            get { return ((string)(this["RecordSettingJsonString"])); }
+            get { return JsonOrEmptyObject((string)(this["RecordSettingJsonString"])); }
             set { this["RecordSettingJsonString"] = value; }
         }
 
@@ -139,7 +147,7 @@ namespace SelmeVex.Properties
         [DefaultSettingValue("{}")]
         public string VideoSettingJsonString
         {
-            get { return ((string)(this["VideoSettingJsonString"])); }
+            get { return JsonOrEmptyObject((string)(this["VideoSettingJsonString"])); }
             set { this["VideoSettingJsonString"] = value; }
         }
 
@@ -147,7 +155,7 @@ namespace SelmeVex.Properties
         [DefaultSettingValue("{}")]
         public string RequestAuthCodeJsonString
         {
-            get { return ((string)(this["RequestAuthCodeJsonString"])); }
+            get { return JsonOrEmptyObject((string)(this["RequestAuthCodeJsonString"])); }
             set { this["RequestAuthCodeJsonString"] = value; }
         }
 
