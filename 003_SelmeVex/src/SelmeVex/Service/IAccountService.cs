@@ -23,6 +23,6 @@ namespace SelmeVex.Service
         /// <summary>
         /// 修改密码时是否需要输入旧密码
         /// </summary>
-        bool OldPasswordEnabled { get; set; }
+        bool OldPasswordEnabled { set; }
     }
 }
