@@ -12,7 +12,6 @@ using PelleLin.Src.Conference.Main;
 using PelleLin.Src.CustomControls;
 using static JCSDK.JCConference;
 using SelmeVex;
-using Microsoft.Practices.ServiceLocation;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using static JCSDK.JCTool;
@@ -204,7 +203,7 @@ namespace PelleLin
 
             reserveInfo.Members = membersList;
 
-            long startTime = JCUtils.ConvertDateTimeInt(DateTime.Now);
+            long startTime = Time.ConvertDateTimeInt(DateTime.Now);
             if (minutes > 0)
             {
                 // 延迟几分种开始
@@ -247,7 +246,7 @@ namespace PelleLin
                     {
                         ConferenceWindow confWindow = new ConferenceWindow();
                         confWindow.Show();
-                        confWindow.CreateConf(info.ConfNumber, "", false, false, 64, 0);
+                        confWindow.CreateConf(info.ConfNumber, "", JCManager.Shared().GetPeldaBexName(JCManager.Shared().Client.displayName), false, 64, 0);
                         confWindow.SendMessengerWhenStartMeeting = true;
                     }
                 }
@@ -271,13 +270,18 @@ namespace PelleLin
             }
             ConferenceWindow confWindow = new ConferenceWindow();
             confWindow.Show();
-            confWindow.CreateConf(confNum, "", false, false, 64, 0);
+            confWindow.CreateConf(confNum, "", JCManager.Shared().GetPeldaBexName(JCManager.Shared().Client.displayName), false, 64, 0);
             return true;
         }
         #endregion
 
         internal static Messenger GetMessenger()
         {
+            // 宿主没有注册时由这里注册，没人接收的消息直接丢掉
+            if (!SimpleIoc.Default.IsRegistered<Messenger>(MessengerKey))
+            {
+                SimpleIoc.Default.Register(() => new Messenger(), MessengerKey);
+            }
             return SimpleIoc.Default.GetInstance<Messenger>(MessengerKey);
         }
 

@@ -16,6 +16,8 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using System.Windows.Interop;
 using PelleLin.Src.CustomControls;
+using SelmeVex.Src.CustomControls;
+using Whiteboard = SelmeVex.Src.Meeting.UI.Whiteboard;
 using PelleLin.Src.Conference.ScreenShare;
 using PelleLin.Src.RemoteDesktop;
 using static JCSDK.JCConference;
@@ -33,7 +35,7 @@ using Message = JCSDK.JCConference.JCMessage;
 using Newtonsoft.Json.Linq;
 using System.Threading;
 using static JCSDK.JCMediaDevice;
-using static PelleLin.Src.Conference.ScreenShare.WindowsApi;
+using static SelmeVex.Utils.WindowsApi;
 using MahApps.Metro.Controls;
 
 using System.Management;
@@ -138,6 +140,12 @@ namespace PelleLin.Src.Conference.Main
         /// info key; 0 is the default.
         /// </summary>
         public int MaxResolution { get; private set; }
+        /// <summary>
+        /// Set by PelleLin.JCMeetingManager for a meeting it started: onConferenceJoin then reports
+        /// the outcome on its messenger (StartMeetingCallback with the number, or
+        /// StartMeetingFailCallback).
+        /// </summary>
+        public bool SendMessengerWhenStartMeeting { get; set; }
         /// <summary>
         /// Device ids chosen before joining; InitDevice reads them after the join succeeds, and an
         /// empty id leaves that device off.
@@ -289,7 +297,7 @@ namespace PelleLin.Src.Conference.Main
                 ConfCloseMessageBox closeBox = new ConfCloseMessageBox(SelfIsChairman());
                 closeBox.ButtonAction += (buttonType) =>
                 {
-                    if (buttonType == ConfCloseMessageBox.ButtonType.End)
+                    if (buttonType == ConfCloseMessageBox.ButtonType.Stop)
                     {
                         LeaveConf(true);
                     }
@@ -1632,7 +1640,7 @@ namespace PelleLin.Src.Conference.Main
                 window = new ScreenListWindow();
                 window.Owner = this;
                 window.WindowStartupLocation = WindowStartupLocation.CenterOwner;
-                window.StartShareAction += startShareMessenger;
+                window.StartShareAction += (type, screenId, displayIndex) => startShareMessenger(type, screenId);
                 window.Show();
                 window.StartVideoRender();
             }
@@ -2221,6 +2229,10 @@ namespace PelleLin.Src.Conference.Main
                 }
                 info += errorCode;
                 ShowInfoAndCloseWindow(info, 3);
+                if (SendMessengerWhenStartMeeting)
+                {
+                    JCMeetingManager.GetMessenger().Send<string>("", JCMeetingManager.StartMeetingFailCallback);
+                }
             }
             else
             {
@@ -2228,6 +2240,10 @@ namespace PelleLin.Src.Conference.Main
 
                 _confNumber = JCConfManager.Shared.Conference.ConferenceInfo.ConfNumber;
                 LoadConfUI();
+                if (SendMessengerWhenStartMeeting)
+                {
+                    JCMeetingManager.GetMessenger().Send<string>(_confNumber, JCMeetingManager.StartMeetingCallback);
+                }
 
                 if (!SelfIsChairman())
                 {

@@ -11,7 +11,7 @@ using PelleLin.Src.Conference.Base.Model;
 using PelleLin.Src.Conference.Base.View;
 using PelleLin.Src.Conference.Main;
 using PelleLin.Src.CustomControls;
-using PelleLin.Utils;
+using SelmeVex.Src.CustomControls;
 using static JCSDK.JCConference;
 using SelmeVex;
 using SelmeVex.Utils;

@@ -135,5 +135,40 @@ namespace SelmeVex.Src.Meeting.UI
             this.ucDoodle.SetDoodleCanvasSize(width, height);
 
         }
+
+        private static Whiteboard _instance;
+
+        /// <summary>
+        /// 白板窗口是否已打开（关闭后为false）
+        /// </summary>
+        public static bool IsExist
+        {
+            get { return _instance != null; }
+        }
+
+        /// <summary>
+        /// 会议中只有一个白板窗口，关闭后下次取到的是新窗口
+        /// </summary>
+        public static Whiteboard sharedInstance()
+        {
+            if (_instance == null)
+            {
+                _instance = new Whiteboard();
+                _instance.Closed += (sender, e) => { _instance = null; };
+            }
+            return _instance;
+        }
+
+        /// <summary>
+        /// 关闭画笔工具
+        /// </summary>
+        public void CloseDoodleTool()
+        {
+            if (_toolBar != null)
+            {
+                _toolBar.Close();
+                _toolBar = null;
+            }
+        }
     }
 }
