@@ -139,11 +139,11 @@ namespace SelmeVex.Src.Meeting.UI
         private static Whiteboard _instance;
 
         /// <summary>
-        /// 白板窗口是否已打开（关闭后为false）
+        /// 白板窗口是否已显示（只取过实例、还没显示的不算；关闭后为false）
         /// </summary>
         public static bool IsExist
         {
-            get { return _instance != null; }
+            get { return _instance != null && _instance.IsLoaded; }
         }
 
         /// <summary>
