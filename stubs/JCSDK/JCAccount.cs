@@ -1,13 +1,9 @@
 // Stand-in for the vendor meeting SDK (JCSDK) and its cloud: accounts (query, register with a
-// verification code, codes, passwords, user properties) kept in the stand-in's account store, and
-// a plain HTTP form POST helper. The stand-in's "SMS" writes each generated code to jcsdk.log in
-// the data folder.
+// verification code, codes, passwords, user properties) kept in the stand-in's account store.
+// The stand-in's "SMS" writes each generated code to jcsdk.log in the data folder.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Net;
-using System.Text;
 
 namespace JCSDK
 {
@@ -85,39 +81,6 @@ namespace JCSDK
             void OnGetUserPropertiesResult(int operationId, bool success, Dictionary<string, string> properties);
         }
 
-        public static class JCHttpRequest
-        {
-            /// <summary>Form POST of the fields; the response, or null when the request failed.</summary>
-            public static HttpWebResponse POST(string uri, Dictionary<string, string> fields, CookieCollection cookies)
-            {
-                try
-                {
-                    HttpWebRequest request = (HttpWebRequest)WebRequest.Create(uri);
-                    request.Method = "POST";
-                    request.ContentType = "application/x-www-form-urlencoded";
-                    if (cookies != null)
-                    {
-                        request.CookieContainer = new CookieContainer();
-                        request.CookieContainer.Add(request.RequestUri, cookies);
-                    }
-                    string body = string.Join("&", (fields ?? new Dictionary<string, string>())
-                        .Select(f => Uri.EscapeDataString(f.Key) + "=" + Uri.EscapeDataString(f.Value ?? "")));
-                    byte[] bytes = Encoding.UTF8.GetBytes(body);
-                    request.ContentLength = bytes.Length;
-                    using (Stream s = request.GetRequestStream())
-                    {
-                        s.Write(bytes, 0, bytes.Length);
-                    }
-                    return (HttpWebResponse)request.GetResponse();
-                }
-                catch (Exception e)
-                {
-                    Cloud.Log("POST " + uri + " failed: " + e.Message);
-                    return null;
-                }
-            }
-        }
-
         private readonly JCAccountCallback _callback;
 
         private JCAccount(JCAccountCallback callback)
@@ -135,12 +98,13 @@ namespace JCSDK
             return Cloud.Read(d => d.Accounts.ContainsKey(account));
         }
 
-        /// <summary>Checks (and on success uses up) the code last sent to the account for that kind of request.</summary>
+        /// <summary>Checks (and on success uses up) the code last sent to the account for that kind of request
+        /// (a "bind" code, which the app's send-again asks for, serves either kind).</summary>
         private static JCAccountReason UseAuthCode(string account, JCRequestAuthCodeType type, string code)
         {
             lock (Cloud.AuthCodes)
             {
-                if (!Cloud.AuthCodes.TryGetValue(account, out Cloud.AuthCode sent) || sent.Type != type || sent.Code != code)
+                if (!Cloud.AuthCodes.TryGetValue(account, out Cloud.AuthCode sent) || (sent.Type != type && sent.Type != JCRequestAuthCodeType.bind) || sent.Code != code)
                 {
                     return JCAccountReason.ErrorAuthCode;
                 }

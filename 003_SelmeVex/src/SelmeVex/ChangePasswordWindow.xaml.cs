@@ -278,6 +278,7 @@ namespace SelmeVex
             {
                 string imagePath = "pack://application:,,,/Res/MeetingIcon/success-56.png";
                 string content = Strings.ChangeSuccess;
+                JCManager.Shared().UpdateSavedPassword(newPasswordTextBox.Password);
                 int screenIndex = WindowsApi.GetScreenIndex(new System.Windows.Interop.WindowInteropHelper(this).Handle);
                 MessageWindow.Show(imagePath, content, 3, screenIndex, false);
 

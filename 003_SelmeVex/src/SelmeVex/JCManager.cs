@@ -3,7 +3,7 @@
  * (phone, business, guest; email/enterprise for the messenger views) and reports their answers,
  * keeps the preferred camera/microphone/speaker, and forwards render events. Logins return at once;
  * the answer comes later through OnLoginEvent/dgOnLogin on the UI thread. A kept login (auto-login)
- * is saved in the settings and replayed by AutoLogin at start-up.
+ * is saved in the settings and replayed by AutoLogin at start-up, until a logout of the account.
  */
 using System;
 using System.Collections.Generic;
@@ -358,6 +358,12 @@ namespace SelmeVex
                 {
                     SaveLogin(type);
                 }
+                if (type != JMLoginType.Anonymous)
+                {
+                    // 账号登录后取服务器上的昵称、会员信息和实名状态
+                    Src.JCAccountManager.Shared.RefreshUserProperties();
+                    Src.JCAccountManager.Shared.CheckAuth(type == JMLoginType.Phone ? CurrentUserAccount : null);
+                }
             }
             _loginingPassword = null;
 
@@ -390,6 +396,12 @@ namespace SelmeVex
 
         public void onLogout(JCClient.JCClientReason reason)
         {
+            if (LoginType != JMLoginType.Anonymous)
+            {
+                // 账号登出后，下次启动不再自动登录
+                _settings.AutoLogin = false;
+                _settings.Save();
+            }
             LoginType = JMLoginType.None;
             CurrentUserAccount = null;
 
@@ -403,6 +415,18 @@ namespace SelmeVex
             }
             OnLogoutEvent?.Invoke(reason);
             dgOnLogout?.Invoke(reason);
+        }
+
+        /// <summary>
+        /// 修改密码成功后，更新自动登录保存的密码
+        /// </summary>
+        public void UpdateSavedPassword(string password)
+        {
+            if (_settings.AutoLogin && _settings.Username == CurrentUserAccount)
+            {
+                _settings.Password = ProtectPassword(password);
+                _settings.Save();
+            }
         }
 
         private static string ProtectPassword(string password)

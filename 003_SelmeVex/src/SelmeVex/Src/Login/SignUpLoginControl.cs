@@ -430,10 +430,7 @@ namespace SelmeVex.Src.Login
                             mGrid.Children.Add(_enterVerificationCodeView);
 
                             //记录请求验证码的OperationId
-                            _enterVerificationCodeView.RequestAuthCodeOperationIdFromSignUp =
-                                JCAccountManager.Shared.Account.RequestAuthCode(
-                                    JCSDK.JCAccount.JCRequestAuthCodeType.SIGN_UP,
-                                    JCSDK.JCAccount.JCAccountType.Phone, code + phoneNumber, null, null);
+                            _enterVerificationCodeView.RequestAuthCodeOperationIdFromSignUp = operationId1;
                         } else
                         {
                             //发送验证码失败, 取消QueryAccountEvent监听
@@ -603,6 +600,7 @@ namespace SelmeVex.Src.Login
             Window win = Window.GetWindow(this);
             if (success)
             {
+                JCManager.Shared().UpdateSavedPassword(_setPasswordWindow.PasswordTextBox.Password);
                 if (JMMessageBox.Show(win, Strings.SetPasswordSucceed,
                     null, MessageBoxButton.OK, Strings.OK) == MessageBoxResult.OK)
                 {
