@@ -4,7 +4,6 @@
  * screen. A logout returns to the choice. A saved auto-login runs once at start-up. As
  * ISingleInstanceApp it comes to the front when the app is started again.
  */
-using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows;

@@ -88,6 +88,10 @@ namespace SelmeVex.Src
         void OnLogoutEvent(JCClient.JCClientReason reason)
         {
             _memberInfo = new MemberInfo();
+            // 昵称和实名状态按账号读取（MtcProfDb），登出后不再沿用上个账号的
+            _nickname = null;
+            _verifiedRealName = null;
+            _isVerified = null;
         }
 
         public static JCAccountManager Shared
