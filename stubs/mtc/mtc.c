@@ -1,6 +1,6 @@
 /* Stand-in for the vendor's native engine library "mtc": only the functions that the example, the tests and
-   the app call. Values set are kept in memory and read back; the profile's ext params are saved to
-   $MTC_STUB_DIR/provision (default $HOME/.mtc-stub), log lines and rings played go to mtc.log beside it.
+   the app call. Values set are kept in memory and read back; the profile's ext params, one profile per user id,
+   are saved to $MTC_STUB_DIR/provision-<uid> (default $HOME/.mtc-stub), log lines and rings played go to mtc.log beside it.
    Strings are returned as malloc'd copies, which the caller frees. Returns: 0 ok, 1 failed. */
 #include <stdio.h>
 #include <stdlib.h>
@@ -38,7 +38,8 @@ static void log_line(const char *name, const char *text)
 
 /* MtcUeDb, MtcUe */
 static char *uid;
-int Mtc_UeDbSetUid(const char *pcUid) { keep(&uid, pcUid); return 0; }
+static void drop_parms(void);
+int Mtc_UeDbSetUid(const char *pcUid) { keep(&uid, pcUid); drop_parms(); return 0; }
 char *Mtc_UeDbGetUid(void) { return copy(uid); }
 char *Mtc_UeGetUid(void) { return copy(uid); }
 
@@ -46,6 +47,26 @@ char *Mtc_UeGetUid(void) { return copy(uid); }
 struct parm { char *name, *value; struct parm *next; };
 static struct parm *parms;
 static int loaded;
+
+/* the profile of another user is loaded from its own file on first use */
+static void drop_parms(void)
+{
+    while (parms) {
+        struct parm *p = parms;
+        parms = p->next;
+        free(p->name);
+        free(p->value);
+        free(p);
+    }
+    loaded = 0;
+}
+
+static const char *provision_path(void)
+{
+    char name[512];
+    snprintf(name, sizeof name, "provision-%s", uid ? uid : "");
+    return stub_path(name);
+}
 
 static struct parm *find_parm(const char *name)
 {
@@ -73,7 +94,7 @@ static void load_parms(void)
     FILE *f;
     if (loaded) return;
     loaded = 1;
-    f = fopen(stub_path("provision"), "r");
+    f = fopen(provision_path(), "r");
     if (!f) return;
     while (fgets(line, sizeof line, f)) {
         char *tab = strchr(line, '\t');
@@ -106,7 +127,7 @@ int Mtc_ProfSaveProvision(void)
     struct parm *p;
     FILE *f;
     load_parms();
-    f = fopen(stub_path("provision"), "w");
+    f = fopen(provision_path(), "w");
     if (!f) return 1;
     for (p = parms; p; p = p->next)
         fprintf(f, "%s\t%s\n", p->name, p->value);
