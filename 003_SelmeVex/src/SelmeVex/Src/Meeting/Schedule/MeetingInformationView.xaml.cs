@@ -161,6 +161,7 @@ namespace SelmeVex.Src.Meeting.Schedule
         public MeetingInformationView()
         {
             InitializeComponent();
+            copyLinkItem.AddHandler(ListBoxItem.MouseLeftButtonDownEvent, new MouseButtonEventHandler((s, e) => { hostPopup.IsOpen = false; copyLinkBtn_Click(s, e); }), true);
             editMeetingItem.AddHandler(ListBoxItem.MouseLeftButtonDownEvent, new MouseButtonEventHandler(editMeetingItem_MouseLeftButtonDown), true);
             cancelItem.AddHandler(ListBoxItem.MouseLeftButtonDownEvent, new MouseButtonEventHandler(cancelItem_MouseLeftButtonDown), true);
             deleteItem.AddHandler(ListBoxItem.MouseLeftButtonDownEvent, new MouseButtonEventHandler(deleteItem_MouseLeftButtonDown), true);
