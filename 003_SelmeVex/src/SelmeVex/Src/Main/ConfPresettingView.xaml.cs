@@ -220,8 +220,8 @@ namespace SelmeVex.Src.Main
 		{
 			this.myview.StopVideoRender();
 			this.myview.mainGrid.Width = double.NaN;
-			((Border)this.myview.mainGrid.Children[0]).Width = double.NaN;
-			((Border)this.myview.mainGrid.Children[0]).HorizontalAlignment = HorizontalAlignment.Stretch;
+			((FrameworkElement)this.myview.mainGrid.Children[0]).Width = double.NaN;
+			((FrameworkElement)this.myview.mainGrid.Children[0]).HorizontalAlignment = HorizontalAlignment.Stretch;
 			if (JMSetting.Shard().CameraRenderCount > 0)
 			{
 				JMSetting.Shard().CameraRenderCount--;
