@@ -87,6 +87,7 @@ namespace SelmeVex.Src.Meeting
             m_callbackCaches.Clear();
             m_meetingLogDataSource.Clear();
             m_queryScheduleCallbacks.Clear();
+            m_lastUpdateTime = 0;
             ClearUpcomingDateSource();
         }
 
