@@ -102,7 +102,7 @@ namespace SelmeVex
 
         private void btnJoinMeeting_Click(object sender, RoutedEventArgs e)
         {//未登录时以游客身份加入会议
-            ConfPresettingView.ShowJoinMeetingWindow();
+            JoinMeetingWindow.ShowSingle();
         }
 
         protected override void OnClosing(CancelEventArgs e)
