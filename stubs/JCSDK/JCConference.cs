@@ -24,15 +24,16 @@ namespace JCSDK
 
         public enum JCConferenceReason
         {
+            // the numbers the app's messages switch on: 14 not found, 9 password, 10 locked, 7 ended, 4 removed
             JCConferenceReasonNone = 0,
-            JCConferenceReasonNotFound = 1,
-            JCConferenceReasonPassword = 2,
-            JCConferenceReasonLocked = 3,
-            JCConferenceReasonNotPermitted = 4,
-            JCConferenceReasonLeave = 5,
-            JCConferenceReasonOver = 6,
-            JCConferenceReasonKickout = 7,
+            JCConferenceReasonNotPermitted = 3,
+            JCConferenceReasonKickout = 4,
+            JCConferenceReasonLeave = 6,
+            JCConferenceReasonOver = 7,
             JCConferenceReasonKickoutExpired = 8,
+            JCConferenceReasonPassword = 9,
+            JCConferenceReasonLocked = 10,
+            JCConferenceReasonNotFound = 14,
         }
 
         public enum JCConferenceCommandInfoType
@@ -382,7 +383,7 @@ namespace JCSDK
             JCConferenceInfo info = new JCConferenceInfo
             {
                 ConfNumber = NewConfNumber(),
-                ConfUuid = Guid.NewGuid().ToString("N"),
+                ConfUuid = "",
                 Title = _client.displayName,
                 Password = Option(opts, "Password") ?? "",
                 Creator = _client.userId,
