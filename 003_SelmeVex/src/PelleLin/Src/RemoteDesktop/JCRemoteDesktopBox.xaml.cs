@@ -5,7 +5,6 @@
  * before closing. Reject and Ok only close the window.
  */
 using System.Windows;
-using System.Windows.Controls;
 using System.Windows.Media.Imaging;
 
 namespace PelleLin.Src.RemoteDesktop

@@ -7,7 +7,7 @@
  * history with LoadDrawActionCaches. The canvas Width and Height must be set, which Loaded does,
  * before any coordinate conversion gives usable numbers.
  */
-using PelleLin.Src.Conference.Doodle.Notation;
+using SelmeVex.Src.CustomControls.Notation;
 using JCSDK;
 using static JCSDK.JCDoodle;
 using SelmeVex;
@@ -315,6 +315,15 @@ namespace PelleLin.Src.Conference.Doodle
         }
 
         #region 注释功能
+
+        /// <summary>
+        /// The doodle tool's text button: AddText is text-note mode, any other mode draws.
+        /// </summary>
+        public SelmeVex.Src.Doodle.DoodleControl.AnnotationModes AnnotationMode
+        {
+            get => _textOpen ? SelmeVex.Src.Doodle.DoodleControl.AnnotationModes.AddText : SelmeVex.Src.Doodle.DoodleControl.AnnotationModes.PaintAnyLine;
+            set => TextNotation(value == SelmeVex.Src.Doodle.DoodleControl.AnnotationModes.AddText);
+        }
 
         /// <summary>
         /// Switches text-note mode, sets an I-beam or arrow cursor, and opens or closes editing on

@@ -3,8 +3,7 @@ using System.Collections.Generic;
 using static JCSDK.JCConference;
 using JCSDK;
 using static JCSDK.JCDoodle;
-using PelleLin.Src.Conference.Doodle.Notation;
-using SelmeVex;
+using SelmeVex.Src.CustomControls.Notation;
 using SelmeVex.Src.Conference.Doodle;
 
 namespace PelleLin.Src.Conference.Doodle

@@ -13,7 +13,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using PelleLin.Src.Conference.Main;
-using JCSDK;
 using static JCSDK.JCMediaDevice;
 using static JCSDK.JCConference;
 using static JCSDK.JCDoodle;
@@ -165,7 +164,7 @@ namespace PelleLin.Src.Conference.ScreenShare
 
         DispatcherTimer _toolBarDismissTimer;
 
-        PelleLin.Src.Conference.Doodle.DoodleTool _doodleTool;
+        SelmeVex.Src.Doodle.DoodleTool _doodleTool;
 
         private void StartRender()
         {
@@ -234,7 +233,7 @@ namespace PelleLin.Src.Conference.ScreenShare
 
                             videoRenderStarted();
                         }
-                    });
+                    }, null);
                 }
             }
         }
@@ -430,7 +429,7 @@ namespace PelleLin.Src.Conference.ScreenShare
             // the Show call below.
             if (_doodleTool == null)
             {
-                _doodleTool = new PelleLin.Src.Conference.Doodle.DoodleTool();
+                _doodleTool = new SelmeVex.Src.Doodle.DoodleTool();
                 _doodleTool.Width = 200;
                 _doodleTool.eraserButtonContainer.Visibility = Visibility.Collapsed;//小尺寸不需要限制，默认本人允许涂鸦
 

@@ -8,7 +8,6 @@ using System.Windows.Media;
 using PelleLin.Src.Conference;
 using static PelleLin.Src.Conference.JCConfManager;
 using PelleLin.Src.Conference.Doodle;
-using JCSDK;
 using static JCSDK.JCDoodle;
 using Newtonsoft.Json.Linq;
 using System.Windows.Input;
@@ -201,7 +200,7 @@ namespace PelleLin.Src.Conference.ScreenShare
         {
             if (_doodleTool == null)
             {
-                _doodleTool = new DoodleTool();
+                _doodleTool = new SelmeVex.Src.Doodle.DoodleTool();
                 _doodleTool.Width = 200;
                 _doodleTool.eraserButtonContainer.Visibility = Visibility.Collapsed;
                 _doodleTool.DoodleView = doodleControl;
@@ -441,7 +440,7 @@ namespace PelleLin.Src.Conference.ScreenShare
             }
         }
 
-        private PelleLin.Src.Conference.Doodle.DoodleTool _doodleTool;
+        private SelmeVex.Src.Doodle.DoodleTool _doodleTool;
 
         private DgMediaEventHandler _mediaEvent;
         /// <summary>

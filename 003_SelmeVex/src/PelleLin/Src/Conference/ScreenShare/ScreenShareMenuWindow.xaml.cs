@@ -16,11 +16,10 @@ using System.Windows.Media.Animation;
 using System.Windows.Threading;
 using GalaSoft.MvvmLight.Messaging;
 using PelleLin.Src.Conference;
-using static PelleLin.Src.Conference.JCConfManager;
 using PelleLin.Src.Conference.Doodle;
 using PelleLin.Src.Conference.Main;
 using PelleLin.Src.RemoteDesktop;
-using static JCSDK.JCConference;
+using SelmeVex.Src.Meeting.UI;
 using SelmeVex.Utils;
 using Thickness = System.Windows.Thickness;
 

@@ -1,7 +1,8 @@
 /*
  * One text note on a doodle canvas. The note is drawn by an AnnotationAdorner placed in the adorner
  * layer above the canvas element; the adorner's AnnotationControl binds two-way to Text and keeps
- * IsEdit in step with its edit mode. Delete removes the adorner, so the note disappears.
+ * IsEdit in step with its edit mode. Delete removes the adorner, so the note disappears; SetLocation
+ * moves it, and ChangeLocation makes a moved copy.
  */
 using System.ComponentModel;
 using System.Windows;
@@ -14,6 +15,9 @@ namespace SelmeVex.Src.CustomControls.Notation
     {
         private readonly AdornerLayer _adornerLayer;
         private readonly AnnotationAdorner _adorner;
+        private readonly FrameworkElement _parent;
+        private readonly Style _textStyle;
+        private readonly Style _editStyle;
         private string _text;
 
         /// <param name="textStyle">style of the shown text (font size and colour already set by the caller)</param>
@@ -25,6 +29,13 @@ namespace SelmeVex.Src.CustomControls.Notation
             Id = id;
             CreatorId = creatorId;
             _text = text;
+            _parent = parent;
+            _textStyle = textStyle;
+            _editStyle = editStyle;
+            FontSize = fontSize;
+            Foreground = color;
+            Horizon = location.X;
+            Vertical = location.Y;
             _adornerLayer = AdornerLayer.GetAdornerLayer(parent);
             _adorner = new AnnotationAdorner(this, parent, textStyle, editStyle, location, isLocal);
             if (_adornerLayer != null)
@@ -38,6 +49,17 @@ namespace SelmeVex.Src.CustomControls.Notation
         public int Id { get; private set; }
 
         public string CreatorId { get; private set; }
+
+        public double FontSize { get; private set; }
+
+        public Color Foreground { get; private set; }
+
+        /// <summary>
+        /// Top-left corner of the note on the canvas (X and Y).
+        /// </summary>
+        public double Horizon { get; private set; }
+
+        public double Vertical { get; private set; }
 
         /// <summary>
         /// True while the note's editor is open (set by AnnotationControl).
@@ -76,6 +98,22 @@ namespace SelmeVex.Src.CustomControls.Notation
         public void LoseFocus()
         {
             _adorner.LoseFocus();
+        }
+
+        /// <summary>
+        /// The same note (id, creator, styles, text) at another place, shown and not in edit mode;
+        /// the caller deletes this one.
+        /// </summary>
+        public Annotation ChangeLocation(Point location)
+        {
+            return new Annotation(Id, CreatorId, location, _parent, _textStyle, _editStyle, FontSize, Foreground, Text, false);
+        }
+
+        public void SetLocation(Point location)
+        {
+            Horizon = location.X;
+            Vertical = location.Y;
+            _adorner.UpdateTextLocation(location);
         }
 
         public void Delete()
