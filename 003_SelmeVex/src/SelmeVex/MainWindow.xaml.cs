@@ -4,7 +4,6 @@
  * screen. A logout returns to the choice. A saved auto-login runs once at start-up. As
  * ISingleInstanceApp it comes to the front when the app is started again.
  */
-using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows;
@@ -103,7 +102,7 @@ namespace SelmeVex
 
         private void btnJoinMeeting_Click(object sender, RoutedEventArgs e)
         {//未登录时以游客身份加入会议
-            ConfPresettingView.ShowJoinMeetingWindow();
+            JoinMeetingWindow.ShowSingle();
         }
 
         protected override void OnClosing(CancelEventArgs e)
