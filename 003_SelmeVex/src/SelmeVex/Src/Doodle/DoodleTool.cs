@@ -14,7 +14,7 @@ namespace SelmeVex.Src.Doodle
     {
         private Colorset _colorset = null;
         private Fontsizeset _fontsizeset =null ;
-        public DoodleControl DoodleView { get; set; }
+        public PelleLin.Src.Conference.Doodle.DoodleControl DoodleView { get; set; }
         protected override void OnMouseLeftButtonDown(System.Windows.Input.MouseButtonEventArgs e)
         {
             var top = this.Top;
@@ -154,7 +154,7 @@ namespace SelmeVex.Src.Doodle
         {
             if(DoodleView!=null)
             {
-                DoodleView.CleanScreen(true);
+                DoodleView.CleanScreen();
             }
         }
 
@@ -284,7 +284,7 @@ namespace SelmeVex.Src.Doodle
 
         private void ClearMy_Click(object sender, RoutedEventArgs e)
         {  
-            DoodleView?.CleanScreen(true);
+            DoodleView?.CleanScreen();
             popup.IsOpen = false;
         }
 
