@@ -255,6 +255,31 @@ namespace SelmeVex
         }
 
         /// <summary>
+        /// 外部传入账号登录（PelleLin.JCMeetingManager.Login），userId为空则游客登录；结果见dgOnLogin
+        /// </summary>
+        public void Login(string userId, string password, string server)
+        {
+            if (string.IsNullOrEmpty(userId))
+            {
+                AnonymousLogin(null);
+            }
+            else
+            {
+                StartLogin(JMLoginType.Business, userId, password, server, false);
+            }
+        }
+
+        /// <summary>
+        /// 外部登录时给的显示名，为空则用SDK的显示名
+        /// </summary>
+        public string PeldaBexName { get; set; }
+
+        public string GetPeldaBexName(string displayName)
+        {
+            return string.IsNullOrEmpty(PeldaBexName) ? displayName : PeldaBexName;
+        }
+
+        /// <summary>
         /// 以游客身份（昵称AnonymousJoinNickname）登录，已是游客则直接回调
         /// </summary>
         public void AnonymousLogin(Action<bool> callback)
@@ -512,6 +537,16 @@ namespace SelmeVex
         {
             get { return MediaDevice.audioInputDevices.Any(i => i.inputId != InputDefault && i.inputId != InputLoopback); }
         }
+
+        public bool HasOutputDevice
+        {
+            get { return MediaDevice.audioOutputDevices.Count > 0; }
+        }
+
+        /// <summary>
+        /// 会议中最多同时发视频的人数，16 为服务器默认值（入会时不用另外设置）
+        /// </summary>
+        public int FullDuplexCount { get; set; } = 16;
 
         public JCMediaDeviceCamera DefaultCamera()
         {
