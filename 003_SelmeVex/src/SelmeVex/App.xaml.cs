@@ -60,7 +60,7 @@ namespace SelmeVex
             base.OnStartup(e);
 
             LanguageManager.Initialize();
-            JCManager.Shared().Initialize(this, AppDir);
+            PelleLin.JCMeetingManager.Initialize(this, AppDir);
             JMSetting.Shard();
             var accountManager = JCAccountManager.Shared; // 账号管理（监听登出）
 
@@ -70,7 +70,7 @@ namespace SelmeVex
 
         protected override void OnExit(ExitEventArgs e)
         {
-            JCManager.Shared().Destroy();
+            PelleLin.JCMeetingManager.Destroy();
             base.OnExit(e);
         }
     }
