@@ -1,5 +1,6 @@
 /* Stand-in for the vendor's native media library zmf: a fixed device list (one camera, one microphone,
- * one speaker, one desktop), volumes checked for range, captures tracked by id; no audio or video is produced.
+ * one speaker, one desktop), volumes checked for range, captures tracked by id, render surfaces tracked by
+ * their parent (the image source's handle); no audio or video is produced, so a surface never has a picture.
  * Exports only the functions that Zenvato.Zmf's callers use; signatures follow its DllImports. */
 #include <string.h>
 
@@ -27,6 +28,20 @@ typedef struct {
 } Capture;
 
 static Capture g_captures[CAPTURE_MAX];
+
+#define SURFACE_MAX 64
+static void *g_surfaces[SURFACE_MAX];
+static void *g_lastSurface;
+
+/* The slot of a started surface's parent (the surface handle given back is the parent itself). */
+static void **find_surface(void *parent)
+{
+    int i;
+    for (i = 0; i < SURFACE_MAX; i++)
+        if (g_surfaces[i] == parent)
+            return &g_surfaces[i];
+    return 0;
+}
 
 static int get_name(const Device *dev, int iIndex, char *id, char *name)
 {
@@ -168,4 +183,39 @@ int Zmf_VideoCaptureGetOrient(const char *captureId, int *face, int *angle)
 int Zmf_VideoSnapshot(const char *renderId, int iWidth, int iHeight, const char *jpgFileName)
 {
     return -1;
+}
+
+void *Zmf_D3DSurfaceStart(void *parent, int enRenderType)
+{
+    void **slot = parent ? find_surface(0) : 0;
+    if (!slot)
+        return 0;
+    *slot = parent;
+    g_lastSurface = parent;
+    return parent;
+}
+
+/* The parent of the surface started last: the meeting SDK stand-in reads it right after starting one. */
+void *Zmf_D3DSurfaceLastParent(void)
+{
+    return g_lastSurface;
+}
+
+int Zmf_D3DSurfaceAdd(void *pWnd, const char *renderId, int iOrder, int enMode)
+{
+    return pWnd && find_surface(pWnd) && renderId && renderId[0] ? 0 : -1;
+}
+
+void *Zmf_D3DGetSurface(void *handle, int *width, int *height)
+{
+    return 0;
+}
+
+int Zmf_VideoRenderStop(void *pWnd)
+{
+    void **slot = pWnd ? find_surface(pWnd) : 0;
+    if (!slot)
+        return -1;
+    *slot = 0;
+    return 0;
 }
