@@ -25,14 +25,14 @@ namespace JCSDK
         public enum JCConferenceReason
         {
             JCConferenceReasonNone = 0,
-            JCConferenceReasonNotFound = 1,
-            JCConferenceReasonPassword = 2,
-            JCConferenceReasonLocked = 3,
-            JCConferenceReasonNotPermitted = 4,
-            JCConferenceReasonLeave = 5,
-            JCConferenceReasonOver = 6,
-            JCConferenceReasonKickout = 7,
-            JCConferenceReasonKickoutExpired = 8,
+            JCConferenceReasonNotFound = 14,
+            JCConferenceReasonPassword = 9,
+            JCConferenceReasonLocked = 10,
+            JCConferenceReasonNotPermitted = 3,
+            JCConferenceReasonLeave = 1,
+            JCConferenceReasonOver = 7,
+            JCConferenceReasonKickout = 4,
+            JCConferenceReasonKickoutExpired = 6,
         }
 
         public enum JCConferenceCommandInfoType
@@ -609,6 +609,10 @@ namespace JCSDK
             Command(JCConferenceCommandInfoType.ConfAudioMuteAll, changed);
         }
 
+        /// <summary>
+        /// Asks a participant to open (enable) or close its video: the command carries the participant as it is,
+        /// and its own client answers by sending or stopping its video (EnableUploadVideoStream).
+        /// </summary>
         public void EnableParticipantVideo(string userId, bool enable)
         {
             JCConferenceParticipant p = ConferenceInfo?.Participant(userId);
@@ -616,7 +620,6 @@ namespace JCSDK
             {
                 return;
             }
-            p.IsVideo = enable;
             ParticipantCommand(JCConferenceCommandInfoType.MemberVideoMute, p);
         }
 
