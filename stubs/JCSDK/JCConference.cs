@@ -972,10 +972,11 @@ namespace JCSDK
             }
         }
 
-        /// <summary>toUserId null = public chat; the chat permission is applied; result through onSendChatInfoResult.</summary>
+        /// <summary>toUserId null or empty = public chat; the chat permission is applied; result through onSendChatInfoResult.</summary>
         public int SendChatInfo(string content, string toUserId)
         {
             JCConferenceInfo info = ConferenceInfo;
+            toUserId = string.IsNullOrEmpty(toUserId) ? null : toUserId;
             if (Self == null)
             {
                 return -1;
