@@ -441,6 +441,7 @@ namespace JCSDK
                     return;
                 }
                 bool chairman = info.Creator == _client.userId && !info.Participants.Any(p => p.IsChairman);
+                bool mute = !chairman && (info.ParticipantMuteWhenJoined || info.AllMute);
                 JCConferenceParticipant self = new JCConferenceParticipant
                 {
                     UserId = _client.userId,
@@ -449,8 +450,8 @@ namespace JCSDK
                     Type = JCConferenceParticipantType.Video,
                     IsChairman = chairman,
                     IsJoined = true,
-                    IsAudio = true,
-                    IsMute = !chairman && (info.ParticipantMuteWhenJoined || info.AllMute),
+                    IsAudio = !mute && _mediaDevice != null && _mediaDevice.StartedAudioInputs.Count > 0,
+                    IsMute = mute,
                     IsVideo = _mediaDevice != null && _mediaDevice.cameraOpen && (chairman || (!info.ParticipantVideoOffWhenJoined && info.AllVideo)),
                     NetStatus = JCConferenceNetStatus.NSGood,
                 };

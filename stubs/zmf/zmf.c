@@ -219,3 +219,22 @@ int Zmf_VideoRenderStop(void *pWnd)
     *slot = 0;
     return 0;
 }
+
+/* Software rendering registers one frame callback; no frames are produced, so it is kept and never called. */
+static void *g_renderCallbackUser;
+
+int Zmf_VideoRenderAddCallback(void *pUser, void *pfnCb)
+{
+    if (!pfnCb)
+        return -1;
+    g_renderCallbackUser = pUser;
+    return 0;
+}
+
+int Zmf_VideoRenderRemoveCallback(void *pUser)
+{
+    if (!pUser || pUser != g_renderCallbackUser)
+        return -1;
+    g_renderCallbackUser = 0;
+    return 0;
+}
