@@ -24,15 +24,16 @@ namespace JCSDK
 
         public enum JCConferenceReason
         {
+            // the numbers the app's messages switch on: 14 not found, 9 password, 10 locked, 7 ended, 4 removed
             JCConferenceReasonNone = 0,
-            JCConferenceReasonNotFound = 14,
+            JCConferenceReasonNotPermitted = 3,
+            JCConferenceReasonKickout = 4,
+            JCConferenceReasonLeave = 6,
+            JCConferenceReasonOver = 7,
+            JCConferenceReasonKickoutExpired = 8,
             JCConferenceReasonPassword = 9,
             JCConferenceReasonLocked = 10,
-            JCConferenceReasonNotPermitted = 3,
-            JCConferenceReasonLeave = 1,
-            JCConferenceReasonOver = 7,
-            JCConferenceReasonKickout = 4,
-            JCConferenceReasonKickoutExpired = 6,
+            JCConferenceReasonNotFound = 14,
         }
 
         public enum JCConferenceCommandInfoType
