@@ -499,6 +499,7 @@ namespace SelmeVex.Src.Meeting
 
         private void Whiteboard_Closed(object sender, EventArgs e)
         {
+            _whiteboard = null; // 已关闭，StopShare 不再关闭它
             StopShare();
         }
         private IntPtr _shareHWND = IntPtr.Zero;
