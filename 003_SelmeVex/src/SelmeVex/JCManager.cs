@@ -97,6 +97,11 @@ namespace SelmeVex
         /// </summary>
         public bool KeepLogined { get; set; }
 
+        /// <summary>
+        /// 已登出过（之后不再自动登录）
+        /// </summary>
+        public bool FromLogout { get; private set; }
+
         public string EnterpriseLoginServer
         {
             get { return _settings.EnterpriseLoginServer; }
@@ -438,6 +443,7 @@ namespace SelmeVex
                 login();
                 return;
             }
+            FromLogout = true;
             OnLogoutEvent?.Invoke(reason);
             dgOnLogout?.Invoke(reason);
         }
