@@ -246,7 +246,7 @@ namespace SelmeVex
                 {
                     done.Wait(TimeSpan.FromSeconds(30));
                 }
-                _dispatcher.Invoke(new Action(() => OnLoginEvent -= onLogin));
+                _dispatcher.Invoke(DispatcherPriority.Normal, new Action(() => OnLoginEvent -= onLogin));
                 if (!sent)
                 {
                     return "调用失败";
@@ -330,7 +330,7 @@ namespace SelmeVex
             // SDK在调用线程的Dispatcher上回调，所以总在UI线程发起
             if (!_dispatcher.CheckAccess())
             {
-                return (bool)_dispatcher.Invoke(new Func<bool>(() => StartLogin(type, account, password, server, isAutoLogin)));
+                return (bool)_dispatcher.Invoke(DispatcherPriority.Normal, new Func<bool>(() => StartLogin(type, account, password, server, isAutoLogin)));
             }
             if (Client == null)
             {
