@@ -1,0 +1,127 @@
+using System;
+using JCSDK;
+using SelmeVex.Src;
+using Xunit;
+using static JCSDK.JCAccount;
+
+namespace SelmeVex.Tests
+{
+    /// <summary>
+    /// The account jobs of JCAccountManager as the sign-up, login and password screens call them: the request
+    /// through JCAccountManager.Shared.Account, the answer through JCAccountManager's events.
+    /// </summary>
+    public class AccountTests
+    {
+        private static Tuple<bool, bool> Query(string account)
+        {
+            return TestApp.Ask<Tuple<bool, bool>>(answer =>
+            {
+                JCAccountManager.QueryAccount handler = null;
+                handler = (id, ok, exists, reason) => { JCAccountManager.Shared.QueryAccountEvent -= handler; answer(Tuple.Create(ok, exists)); };
+                JCAccountManager.Shared.QueryAccountEvent += handler;
+                JCAccountManager.Shared.Account.QueryAccount(account, JCAccountType.Phone);
+            });
+        }
+
+        private static Tuple<bool, JCAccountReason> ChangePassword(string oldPassword, string newPassword)
+        {
+            return TestApp.Ask<Tuple<bool, JCAccountReason>>(answer =>
+            {
+                JCAccountManager.ChangePassword handler = null;
+                handler = (id, ok, reason) => { JCAccountManager.Shared.ChangePasswordEvent -= handler; answer(Tuple.Create(ok, reason)); };
+                JCAccountManager.Shared.ChangePasswordEvent += handler;
+                JCAccountManager.Shared.Account.ChangePassword(oldPassword, newPassword);
+            });
+        }
+
+        private static Tuple<bool, string, JCAccountReason> FetchPassword(string account, string code)
+        {
+            return TestApp.Ask<Tuple<bool, string, JCAccountReason>>(answer =>
+            {
+                JCAccountManager.FetchPassword handler = null;
+                handler = (id, ok, password, reason) => { JCAccountManager.Shared.FetchPasswordEvent -= handler; answer(Tuple.Create(ok, password, reason)); };
+                JCAccountManager.Shared.FetchPasswordEvent += handler;
+                JCAccountManager.Shared.Account.FetchPassword(JCAccountType.Phone, code, account);
+            });
+        }
+
+        [Fact]
+        public void QueryTellsARegisteredAccountFromAnUnknownOne()
+        {
+            string known = TestApp.SignUp("pass1234");
+
+            Assert.Equal(Tuple.Create(true, true), Query(known));
+            Assert.Equal(Tuple.Create(true, false), Query(TestApp.NewAccount()));
+        }
+
+        [Fact]
+        public void RegisterWithTheSentCodeOpensTheAccount()
+        {
+            string account = TestApp.NewAccount();
+
+            Assert.True(TestApp.Register(account, TestApp.RequestCode(account, JCRequestAuthCodeType.Register), "pass1234"));
+            Assert.True(TestApp.SignIn(account, "pass1234").Item1);
+        }
+
+        [Fact]
+        public void RegisterWithAWrongCodeIsRefused()
+        {
+            string account = TestApp.NewAccount();
+            string code = TestApp.RequestCode(account, JCRequestAuthCodeType.Register);
+
+            Assert.False(TestApp.Register(account, code == "111111" ? "222222" : "111111", "pass1234"));
+            Assert.Equal(Tuple.Create(true, false), Query(account));
+        }
+
+        [Fact]
+        public void ChangePasswordReplacesTheLoginPassword()
+        {
+            string account = TestApp.SignUp("old-pass");
+            TestApp.SignIn(account, "old-pass");
+
+            Assert.Equal(Tuple.Create(true, JCAccountReason.OK), ChangePassword("old-pass", "new-pass"));
+            Assert.True(TestApp.SignIn(account, "new-pass").Item1);
+        }
+
+        [Fact]
+        public void ChangePasswordWithAWrongOldPasswordIsRefused()
+        {
+            string account = TestApp.SignUp("old-pass");
+            TestApp.SignIn(account, "old-pass");
+
+            Assert.Equal(Tuple.Create(false, JCAccountReason.ErrorOldPassword), ChangePassword("not-mine", "new-pass"));
+            Assert.True(TestApp.SignIn(account, "old-pass").Item1);
+        }
+
+        [Fact]
+        public void FetchPasswordWithTheSentCodeGivesANewLoginPassword()
+        {
+            string account = TestApp.SignUp("forgotten");
+
+            var fetched = FetchPassword(account, TestApp.RequestCode(account, JCRequestAuthCodeType.ResetPassword));
+
+            Assert.True(fetched.Item1);
+            Assert.True(TestApp.SignIn(account, fetched.Item2).Item1);
+        }
+
+        [Fact]
+        public void FetchPasswordOfAnUnknownAccountIsRefused()
+        {
+            var fetched = FetchPassword(TestApp.NewAccount(), "123456");
+
+            Assert.Equal(Tuple.Create(false, (string)null, JCAccountReason.FAIL_ACCOUNT_NOT_EXIST), fetched);
+        }
+
+        [Fact]
+        public void NicknameIsKeptAndSentToTheServer()
+        {
+            string account = TestApp.SignUp("pass1234");
+            TestApp.SignIn(account, "pass1234");
+
+            TestApp.Run(() => JCAccountManager.Shared.UpdateNicknameToServer("Ann Lee"));
+
+            Assert.Equal("Ann Lee", JCAccountManager.Shared.Nickname);
+            Assert.Equal("Ann Lee", JCManager.Shared().Client.displayName);
+        }
+    }
+}
