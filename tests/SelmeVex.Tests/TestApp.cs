@@ -13,14 +13,15 @@ namespace SelmeVex.Tests
 {
     /// <summary>
     /// The app as App.OnStartup starts it, on a UI thread of its own whose Dispatcher receives the SDK's
-    /// answers; user data, settings and the engine's provision live in a temporary folder.
+    /// answers; user data, settings and the engine's provision live in app-data beside the tests, emptied each run.
     /// JCManager.Initialize takes the WPF Application (PresentationFramework, absent under Mono) only for its
-    /// Dispatcher, so this does what Initialize does with the UI thread's Dispatcher instead, all but
-    /// JMMeetingManager.Init, whose List&lt;JMMeeting&gt; cannot load under Mono (JMMeeting holds WPF fields).
+    /// Dispatcher, so this does what Initialize does with the UI thread's Dispatcher instead. Left out, as they
+    /// can't load under Mono: JMMeetingManager.Init (its List&lt;JMMeeting&gt;; JMMeeting holds WPF fields) and
+    /// JMSetting.Shard() (JMSetting holds its SettingWindow).
     /// </summary>
     static class TestApp
     {
-        public static readonly string DataDir = Path.Combine(Path.GetTempPath(), "selmevex-tests-" + Guid.NewGuid().ToString("N"));
+        public static readonly string DataDir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "app-data");
         private static readonly Dispatcher Ui;
         private static readonly Lazy<bool> Started = new Lazy<bool>(Start);
         private static Exception _uiError;
@@ -28,6 +29,10 @@ namespace SelmeVex.Tests
 
         static TestApp()
         {
+            if (Directory.Exists(DataDir))
+            {
+                Directory.Delete(DataDir, true);
+            }
             Environment.SetEnvironmentVariable("MTC_STUB_DIR", Path.Combine(DataDir, "mtc"));
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(DataDir, "config"));
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(DataDir, "data"));
