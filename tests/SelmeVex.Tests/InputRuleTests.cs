@@ -17,6 +17,7 @@ namespace SelmeVex.Tests
         [InlineData(nameof(CheckUtil.CheckNickName), " ", false)]
         [InlineData(nameof(CheckUtil.CheckNewPassword), "pa$$word", true)]
         [InlineData(nameof(CheckUtil.CheckNewPassword), "pass word", false)]
+        [InlineData(nameof(CheckUtil.CheckPassword), "pass1234", true)]
         [InlineData(nameof(CheckUtil.CheckPassword), "abc", false)]
         [InlineData(nameof(CheckUtil.CheckEmail), "ann@mail.example", true)]
         [InlineData(nameof(CheckUtil.CheckEmail), "ann@mail", false)]
