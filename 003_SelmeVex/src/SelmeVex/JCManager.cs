@@ -3,7 +3,7 @@
  * (phone, business, guest; email/enterprise for the messenger views) and reports their answers,
  * keeps the preferred camera/microphone/speaker, and forwards render events. Logins return at once;
  * the answer comes later through OnLoginEvent/dgOnLogin on the UI thread. A kept login (auto-login)
- * is saved in the settings and replayed by AutoLogin at start-up.
+ * is saved in the settings and replayed by AutoLogin at start-up, until a logout of the account.
  */
 using System;
 using System.Collections.Generic;
@@ -255,6 +255,31 @@ namespace SelmeVex
         }
 
         /// <summary>
+        /// 外部传入账号登录（PelleLin.JCMeetingManager.Login），userId为空则游客登录；结果见dgOnLogin
+        /// </summary>
+        public void Login(string userId, string password, string server)
+        {
+            if (string.IsNullOrEmpty(userId))
+            {
+                AnonymousLogin(null);
+            }
+            else
+            {
+                StartLogin(JMLoginType.Business, userId, password, server, false);
+            }
+        }
+
+        /// <summary>
+        /// 外部登录时给的显示名，为空则用SDK的显示名
+        /// </summary>
+        public string PeldaBexName { get; set; }
+
+        public string GetPeldaBexName(string displayName)
+        {
+            return string.IsNullOrEmpty(PeldaBexName) ? displayName : PeldaBexName;
+        }
+
+        /// <summary>
         /// 以游客身份（昵称AnonymousJoinNickname）登录，已是游客则直接回调
         /// </summary>
         public void AnonymousLogin(Action<bool> callback)
@@ -358,6 +383,12 @@ namespace SelmeVex
                 {
                     SaveLogin(type);
                 }
+                if (type != JMLoginType.Anonymous)
+                {
+                    // 账号登录后取服务器上的昵称、会员信息和实名状态
+                    Src.JCAccountManager.Shared.RefreshUserProperties();
+                    Src.JCAccountManager.Shared.CheckAuth(type == JMLoginType.Phone ? CurrentUserAccount : null);
+                }
             }
             _loginingPassword = null;
 
@@ -390,6 +421,12 @@ namespace SelmeVex
 
         public void onLogout(JCClient.JCClientReason reason)
         {
+            if (LoginType != JMLoginType.Anonymous)
+            {
+                // 账号登出后，下次启动不再自动登录
+                _settings.AutoLogin = false;
+                _settings.Save();
+            }
             LoginType = JMLoginType.None;
             CurrentUserAccount = null;
 
@@ -403,6 +440,18 @@ namespace SelmeVex
             }
             OnLogoutEvent?.Invoke(reason);
             dgOnLogout?.Invoke(reason);
+        }
+
+        /// <summary>
+        /// 修改密码成功后，更新自动登录保存的密码
+        /// </summary>
+        public void UpdateSavedPassword(string password)
+        {
+            if (_settings.AutoLogin && _settings.Username == CurrentUserAccount)
+            {
+                _settings.Password = ProtectPassword(password);
+                _settings.Save();
+            }
         }
 
         private static string ProtectPassword(string password)
@@ -488,6 +537,16 @@ namespace SelmeVex
         {
             get { return MediaDevice.audioInputDevices.Any(i => i.inputId != InputDefault && i.inputId != InputLoopback); }
         }
+
+        public bool HasOutputDevice
+        {
+            get { return MediaDevice.audioOutputDevices.Count > 0; }
+        }
+
+        /// <summary>
+        /// 会议中最多同时发视频的人数，16 为服务器默认值（入会时不用另外设置）
+        /// </summary>
+        public int FullDuplexCount { get; set; } = 16;
 
         public JCMediaDeviceCamera DefaultCamera()
         {
