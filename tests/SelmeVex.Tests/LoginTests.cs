@@ -61,6 +61,7 @@ namespace SelmeVex.Tests
             JCManager.Shared().KeepLogined = true;
             TestApp.Login(account, "pass1234");
             TestApp.Logout();
+            Properties.Settings.Default.AutoLogin = true; // as if the app had closed logged in (logout clears it)
 
             var answered = TestApp.LoginBy(() => JCManager.Shared().AutoLogin());
             JCManager.Shared().KeepLogined = false;

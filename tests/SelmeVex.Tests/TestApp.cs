@@ -14,8 +14,9 @@ namespace SelmeVex.Tests
     /// <summary>
     /// The app as App.OnStartup starts it, on a UI thread of its own whose Dispatcher receives the SDK's
     /// answers; user data, settings and the engine's provision live in app-data beside the tests, emptied each run.
-    /// JCManager.Initialize takes the WPF Application (PresentationFramework, absent under Mono) only for its
-    /// Dispatcher, so this does what Initialize does with the UI thread's Dispatcher instead. Left out, as they
+    /// App starts through PelleLin.JCMeetingManager.Initialize, which runs JCManager.Initialize and adds its login
+    /// listeners. Both take the WPF Application (PresentationFramework, absent under Mono) only for its Dispatcher,
+    /// so this does what they do with the UI thread's Dispatcher instead. Left out, as they
     /// can't load under Mono: JMMeetingManager.Init (its List&lt;JMMeeting&gt;; JMMeeting holds WPF fields) and
     /// JMSetting.Shard() (JMSetting holds its SettingWindow).
     /// </summary>
@@ -61,6 +62,7 @@ namespace SelmeVex.Tests
                 var onMediaEvent = (Action<int, string>)Delegate.CreateDelegate(typeof(Action<int, string>), manager, "OnMediaEvent");
                 typeof(JCManager).GetProperty("MediaDevice").SetValue(manager, JCMediaDevice.create(manager.Client, onMediaEvent));
                 manager.CameraDevices = manager.MediaDevice.cameraDevices;
+                typeof(PelleLin.JCMeetingManager).GetMethod("addCallback", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
                 var accountManager = JCAccountManager.Shared;
             });
             return true;
