@@ -442,6 +442,7 @@ namespace JCSDK
                     return;
                 }
                 bool chairman = info.Creator == _client.userId && !info.Participants.Any(p => p.IsChairman);
+                bool mute = !chairman && (info.ParticipantMuteWhenJoined || info.AllMute);
                 JCConferenceParticipant self = new JCConferenceParticipant
                 {
                     UserId = _client.userId,
@@ -450,8 +451,8 @@ namespace JCSDK
                     Type = JCConferenceParticipantType.Video,
                     IsChairman = chairman,
                     IsJoined = true,
-                    IsAudio = true,
-                    IsMute = !chairman && (info.ParticipantMuteWhenJoined || info.AllMute),
+                    IsAudio = !mute && _mediaDevice != null && _mediaDevice.StartedAudioInputs.Count > 0,
+                    IsMute = mute,
                     IsVideo = _mediaDevice != null && _mediaDevice.cameraOpen && (chairman || (!info.ParticipantVideoOffWhenJoined && info.AllVideo)),
                     NetStatus = JCConferenceNetStatus.NSGood,
                 };
@@ -610,6 +611,10 @@ namespace JCSDK
             Command(JCConferenceCommandInfoType.ConfAudioMuteAll, changed);
         }
 
+        /// <summary>
+        /// Asks a participant to open (enable) or close its video: the command carries the participant as it is,
+        /// and its own client answers by sending or stopping its video (EnableUploadVideoStream).
+        /// </summary>
         public void EnableParticipantVideo(string userId, bool enable)
         {
             JCConferenceParticipant p = ConferenceInfo?.Participant(userId);
@@ -617,7 +622,6 @@ namespace JCSDK
             {
                 return;
             }
-            p.IsVideo = enable;
             ParticipantCommand(JCConferenceCommandInfoType.MemberVideoMute, p);
         }
 
@@ -970,10 +974,11 @@ namespace JCSDK
             }
         }
 
-        /// <summary>toUserId null = public chat; the chat permission is applied; result through onSendChatInfoResult.</summary>
+        /// <summary>toUserId null or empty = public chat; the chat permission is applied; result through onSendChatInfoResult.</summary>
         public int SendChatInfo(string content, string toUserId)
         {
             JCConferenceInfo info = ConferenceInfo;
+            toUserId = string.IsNullOrEmpty(toUserId) ? null : toUserId;
             if (Self == null)
             {
                 return -1;
