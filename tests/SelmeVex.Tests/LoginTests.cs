@@ -7,10 +7,7 @@ namespace SelmeVex.Tests
     /// <summary>The logins of JCManager as the login screens call them; answers through OnLoginEvent.</summary>
     public class LoginTests
     {
-        // Under Mono every login method fails with MissingMethodException before it logs in.
-        private const string NoLoginUnderMono = "JCManager.StartLogin binds Dispatcher.Invoke<TResult>(Func<TResult>), absent from Mono's WindowsBase";
-
-        [Fact(Skip = NoLoginUnderMono)]
+        [Fact]
         public void PhoneLoginSignsTheAccountIn()
         {
             string account = TestApp.SignUp("pass1234");
@@ -20,7 +17,7 @@ namespace SelmeVex.Tests
             Assert.Equal(JMLoginType.Phone, JCManager.Shared().LoginType);
         }
 
-        [Theory(Skip = NoLoginUnderMono)]
+        [Theory]
         [InlineData(true, JCClient.JCClientReason.SDK_PASSWORD_ERROR)]
         [InlineData(false, JCClient.JCClientReason.SDK_USER_ERROR)]
         public void LoginWithAWrongPasswordOrAnUnknownAccountFails(bool registered, JCClient.JCClientReason why)
@@ -31,7 +28,7 @@ namespace SelmeVex.Tests
             Assert.Null(JCManager.Shared().CurrentUserAccount);
         }
 
-        [Fact(Skip = NoLoginUnderMono)]
+        [Fact]
         public void GuestLoginSignsInUnderTheSdksId()
         {
             TestApp.Logout();
@@ -41,7 +38,7 @@ namespace SelmeVex.Tests
             Assert.Equal(JCManager.Shared().Client.userId, JCManager.Shared().CurrentUserAccount);
         }
 
-        [Fact(Skip = NoLoginUnderMono)]
+        [Fact]
         public void AccountLoginOfAGuestLogsTheGuestOutFirst()
         {
             string account = TestApp.SignUp("pass1234");
@@ -54,7 +51,7 @@ namespace SelmeVex.Tests
             Assert.Equal(account, JCManager.Shared().CurrentUserAccount);
         }
 
-        [Fact(Skip = NoLoginUnderMono)]
+        [Fact]
         public void KeptLoginIsReplayedByAutoLogin()
         {
             string account = TestApp.SignUp("pass1234");
