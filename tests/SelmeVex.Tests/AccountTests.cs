@@ -60,7 +60,7 @@ namespace SelmeVex.Tests
             string account = TestApp.NewAccount();
 
             Assert.True(TestApp.Register(account, TestApp.RequestCode(account, JCRequestAuthCodeType.Register), "pass1234"));
-            Assert.True(TestApp.SignIn(account, "pass1234").Item1);
+            Assert.True(TestApp.Login(account, "pass1234").Item1);
         }
 
         [Fact]
@@ -77,20 +77,20 @@ namespace SelmeVex.Tests
         public void ChangePasswordReplacesTheLoginPassword()
         {
             string account = TestApp.SignUp("old-pass");
-            TestApp.SignIn(account, "old-pass");
+            TestApp.Login(account, "old-pass");
 
             Assert.Equal(Tuple.Create(true, JCAccountReason.OK), ChangePassword("old-pass", "new-pass"));
-            Assert.True(TestApp.SignIn(account, "new-pass").Item1);
+            Assert.True(TestApp.Login(account, "new-pass").Item1);
         }
 
         [Fact]
         public void ChangePasswordWithAWrongOldPasswordIsRefused()
         {
             string account = TestApp.SignUp("old-pass");
-            TestApp.SignIn(account, "old-pass");
+            TestApp.Login(account, "old-pass");
 
             Assert.Equal(Tuple.Create(false, JCAccountReason.ErrorOldPassword), ChangePassword("not-mine", "new-pass"));
-            Assert.True(TestApp.SignIn(account, "old-pass").Item1);
+            Assert.True(TestApp.Login(account, "old-pass").Item1);
         }
 
         [Fact]
@@ -101,7 +101,7 @@ namespace SelmeVex.Tests
             var fetched = FetchPassword(account, TestApp.RequestCode(account, JCRequestAuthCodeType.ResetPassword));
 
             Assert.True(fetched.Item1);
-            Assert.True(TestApp.SignIn(account, fetched.Item2).Item1);
+            Assert.True(TestApp.Login(account, fetched.Item2).Item1);
         }
 
         [Fact]
@@ -116,7 +116,7 @@ namespace SelmeVex.Tests
         public void NicknameIsKeptAndSentToTheServer()
         {
             string account = TestApp.SignUp("pass1234");
-            TestApp.SignIn(account, "pass1234");
+            TestApp.Login(account, "pass1234");
 
             TestApp.Run(() => JCAccountManager.Shared.UpdateNicknameToServer("Ann Lee"));
 

@@ -154,16 +154,6 @@ namespace SelmeVex.Tests
             return account;
         }
 
-        /// <summary>
-        /// Logs the account in (after logging out) through the app's SDK client, whose answer JCManager takes
-        /// (OnLoginEvent). JCManager's own logins can't run under Mono: see LoginTests.
-        /// </summary>
-        public static Tuple<bool, JCClient.JCClientReason> SignIn(string account, string password)
-        {
-            Logout();
-            return LoginBy(() => JCManager.Shared().Client.login(account, password, null));
-        }
-
         /// <summary>Phone login as SignUpLoginControl does it, after logging out; OnLoginEvent's answer.</summary>
         public static Tuple<bool, JCClient.JCClientReason> Login(string account, string password)
         {
