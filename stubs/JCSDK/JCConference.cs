@@ -612,13 +612,14 @@ namespace JCSDK
         }
 
         /// <summary>
-        /// Asks a participant to open (enable) or close its video: the command carries the participant as it is,
-        /// and its own client answers by sending or stopping its video (EnableUploadVideoStream).
+        /// The host asks another participant to open (enable) or close its video: the command carries the participant
+        /// as it is, and its own client answers by sending or stopping its video (EnableUploadVideoStream). A
+        /// participant's own request is no host command: its video goes through EnableUploadVideoStream alone.
         /// </summary>
         public void EnableParticipantVideo(string userId, bool enable)
         {
             JCConferenceParticipant p = ConferenceInfo?.Participant(userId);
-            if (p == null || (p != Self && !IsChairman))
+            if (p == null || p == Self || !IsChairman)
             {
                 return;
             }
