@@ -852,6 +852,7 @@ namespace JCSDK
                 }
                 info.ScreenUserId = Self.UserId;
                 info.ScreenRenderId = ScreenRenderPrefix + Self.UserId;
+                _mediaDevice?.ScreenShared(screenId);
                 Command(JCConferenceCommandInfoType.JCConferenceCommandInfoTypeShareStart, null);
             }
             else
