@@ -25,6 +25,8 @@ typedef struct {
     int started;
     int face;
     int angle;
+    int width;
+    int height;
 } Capture;
 
 static Capture g_captures[CAPTURE_MAX];
@@ -139,6 +141,19 @@ int Zmf_DesktopCaptureStart(const char *captureId, int iFrameRate, int top, int 
     if (!c)
         return -1;
     c->started = 1;
+    c->width = right - left;
+    c->height = bottom - top;
+    return 0;
+}
+
+/* The region size of a started desktop capture: the meeting SDK stand-in reports it as the capture's size. */
+int Zmf_DesktopCaptureGetSize(const char *captureId, int *width, int *height)
+{
+    Capture *c = find_capture(captureId, 0);
+    if (!c || !c->started || !width || !height)
+        return -1;
+    *width = c->width;
+    *height = c->height;
     return 0;
 }
 
