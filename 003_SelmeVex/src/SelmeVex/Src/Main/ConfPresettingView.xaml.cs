@@ -130,6 +130,7 @@ namespace SelmeVex.Src.Main
 			{
 				ConfPresettingView._singleWindow.Height = 676.0;
 				ConfPresettingView._singleWindow.Width = 520.0;
+				ConfPresettingView._singleWindow.TitleText.SetResourceReference(TextBlock.TextProperty, "STRING_JoinAMeeting");
 				ConfPresettingView._singleWindow.SetResourceReference(Window.TitleProperty, "STRING_JoinAMeeting");
 			}
 			this.EnableJoinButton();
@@ -542,7 +543,7 @@ namespace SelmeVex.Src.Main
 
 		private static ConfPresettingView _confPresettingView;
 
-		private ConfPresettingView.ShowModes _showMode;
+		private ConfPresettingView.ShowModes? _showMode;
 
 		private bool _showLoading;
 
