@@ -188,7 +188,7 @@ namespace SelmeVex.Src.Meeting.Schedule
         private void UpdateTimeStrings()
         {
             
-            if(titleText.Text.StartsWith("J"))
+            if(LanguageManager.CurrentLanguage == LanguageManager.LanguageEnglish)
             {
                 timeText.Text = String.Format("{0} ({1})", EnglishString, EnglishTimeString);
 
@@ -263,7 +263,7 @@ namespace SelmeVex.Src.Meeting.Schedule
             {
                 _timeNumber++;
                 timeString.SetResourceReference(TextBlock.TextProperty, "STRING_MeetingStarted");
-                if (titleText.Text.StartsWith("J"))
+                if (LanguageManager.CurrentLanguage == LanguageManager.LanguageEnglish)
                 {
                     if (_timeNumber == 1)
                     {
@@ -290,7 +290,7 @@ namespace SelmeVex.Src.Meeting.Schedule
             }
             else
             {
-                if (titleText.Text.StartsWith("J")) 
+                if (LanguageManager.CurrentLanguage == LanguageManager.LanguageEnglish) 
                 {
                     if (_timeNumber == 1)
                     {
@@ -316,7 +316,7 @@ namespace SelmeVex.Src.Meeting.Schedule
                 _timeNumber--;
                 if (_timeNumber != 0)
                 {
-                    if (titleText.Text.StartsWith("J"))
+                    if (LanguageManager.CurrentLanguage == LanguageManager.LanguageEnglish)
                     {
                         if (_timeNumber == 1)
                         {
