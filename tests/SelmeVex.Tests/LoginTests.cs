@@ -17,6 +17,20 @@ namespace SelmeVex.Tests
             Assert.Equal(JMLoginType.Phone, JCManager.Shared().LoginType);
         }
 
+        [Fact]
+        public void BusinessLoginSignsInThePhoneSignUpsAccount()
+        {
+            string account = TestApp.SignUp("pass1234");
+            TestApp.Logout();
+
+            var answered = TestApp.LoginBy(() => JCManager.Shared().BusinessAccountLogin(account, "pass1234", "meet.example", false));
+
+            Assert.True(answered.Item1);
+            Assert.Equal(account, JCManager.Shared().CurrentUserAccount);
+            Assert.Equal(JMLoginType.Business, JCManager.Shared().LoginType);
+            Assert.Equal("meet.example", JCManager.Shared().EnterpriseLoginServer);
+        }
+
         [Theory]
         [InlineData(true, JCClient.JCClientReason.SDK_PASSWORD_ERROR)]
         [InlineData(false, JCClient.JCClientReason.SDK_USER_ERROR)]
