@@ -275,6 +275,10 @@ namespace SelmeVex.Src.Meeting.Schedule
                         timeTextBlock.Text = string.Format(Strings.Get("STRING_TimeFormat"), _timeNumber) + "s";
                     }
                 }
+                else
+                {
+                    timeTextBlock.Text = string.Format(Strings.Get("STRING_TimeFormat"), _timeNumber);
+                }
             };         
             
             timer.Start();
@@ -326,7 +330,11 @@ namespace SelmeVex.Src.Meeting.Schedule
                         {
                             timeString.Text = string.Format(Strings.Get("STRING_MeetingIsGoingToFormat"), _timeNumber) + "s";
                         }
-                    }      
+                    }
+                    else
+                    {
+                        timeString.Text = string.Format(Strings.Get("STRING_MeetingIsGoingToFormat"), _timeNumber);
+                    }
                    
                     
                 }
