@@ -152,7 +152,7 @@ namespace SelmeVex.Src.Meeting.UI {
                 // Closing reverses it: MinWidth returns to 800 and the panel width is taken off.
                 // If the result is below the minimum it is raised to it; e.g. 1000 - 300 = 700
                 // becomes 800.
-                this.rightSideView.Visibility = Visibility.Hidden;
+                this.rightSideView.Visibility = Visibility.Collapsed;
                 this.MinWidth = MeetingWindow.WindowMinSize.Width;
                 this.Width = this.Width - this.rightSideView.Width;
                 bool tooNarrow = this.Width < this.MinWidth;
