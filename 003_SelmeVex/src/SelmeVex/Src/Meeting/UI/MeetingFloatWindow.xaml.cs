@@ -137,7 +137,7 @@ namespace SelmeVex.Src.Meeting.UI
             double virtualWidth = SelmeVex.Utils.WindowsApi.PrimaryScreenWidth();
 
             var bounds = System.Windows.Forms.Screen.AllScreens[screenIndex].Bounds;
-            Left = bounds.X * screenWidth / virtualWidth + (bounds.Width * screenWidth / virtualWidth - 240 - 100);
+            Left = bounds.X * screenWidth / virtualWidth + (bounds.Width * screenWidth / virtualWidth - 400 - 100);
             Top = bounds.Top * screenWidth / virtualWidth + 100;
         }
 
@@ -178,6 +178,7 @@ namespace SelmeVex.Src.Meeting.UI
         {
             ShowVideo(btnShrink.IsSelected);
             btnShrink.IsSelected = !btnShrink.IsSelected;
+            btnShrink.SetResourceReference(ContentProperty, btnShrink.IsSelected ? "STRING_ShowVideos" : "STRING_HideVideos");
         }
 
         private void ButtonBack_Click(object sender, RoutedEventArgs e)
