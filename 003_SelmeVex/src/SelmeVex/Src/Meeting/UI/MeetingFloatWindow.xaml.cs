@@ -137,7 +137,7 @@ namespace SelmeVex.Src.Meeting.UI
             double virtualWidth = SelmeVex.Utils.WindowsApi.PrimaryScreenWidth();
 
             var bounds = System.Windows.Forms.Screen.AllScreens[screenIndex].Bounds;
-            Left = bounds.X * screenWidth / virtualWidth + (bounds.Width * screenWidth / virtualWidth - 400 - 100);
+            Left = bounds.X * screenWidth / virtualWidth + (bounds.Width * screenWidth / virtualWidth - Width - 100);
             Top = bounds.Top * screenWidth / virtualWidth + 100;
         }
 
