@@ -203,7 +203,7 @@ namespace PelleLin
 
             reserveInfo.Members = membersList;
 
-            long startTime = Time.ConvertDateTimeInt(DateTime.Now);
+            long startTime = JCUtils.ConvertDateTimeInt(DateTime.Now);
             if (minutes > 0)
             {
                 // 延迟几分种开始
