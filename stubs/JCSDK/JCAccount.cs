@@ -143,12 +143,7 @@ namespace JCSDK
             }
             int id = Cloud.NextOperationId();
             JCAccountReason reason = JCAccountReason.OK;
-            bool exists = Exists(account);
-            if (type == JCRequestAuthCodeType.Register && exists)
-            {
-                reason = JCAccountReason.Exist;
-            }
-            else if (type == JCRequestAuthCodeType.ResetPassword && !exists)
+            if (type == JCRequestAuthCodeType.ResetPassword && !Exists(account))
             {
                 reason = JCAccountReason.FAIL_ACCOUNT_NOT_EXIST;
             }
@@ -156,16 +151,13 @@ namespace JCSDK
             {
                 lock (Cloud.AuthCodes)
                 {
-                    if (Cloud.AuthCodes.TryGetValue(account, out Cloud.AuthCode last) && DateTime.UtcNow - last.Sent < Cloud.AuthCodeInterval)
+                    // One code a minute per number: a request within it (the reset screen asks twice) gets the unused code again.
+                    if (!Cloud.AuthCodes.TryGetValue(account, out Cloud.AuthCode last) || DateTime.UtcNow - last.Sent >= Cloud.AuthCodeInterval)
                     {
-                        reason = JCAccountReason.FAIL_TOO_MANY_TIMES;
+                        last = new Cloud.AuthCode { Code = Cloud.Digits(6), Type = type, Sent = DateTime.UtcNow };
+                        Cloud.AuthCodes[account] = last;
                     }
-                    else
-                    {
-                        string code = Cloud.Digits(6);
-                        Cloud.AuthCodes[account] = new Cloud.AuthCode { Code = code, Type = type, Sent = DateTime.UtcNow };
-                        Cloud.Log("SMS to " + accountType + " " + account + " (" + type + "): verification code " + code);
-                    }
+                    Cloud.Log("SMS to " + accountType + " " + account + " (" + type + "): verification code " + last.Code);
                 }
             }
             Cloud.Later(() => _callback?.OnRequestAuthCode(id, reason == JCAccountReason.OK, reason));

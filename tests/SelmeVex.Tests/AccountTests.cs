@@ -94,14 +94,24 @@ namespace SelmeVex.Tests
         }
 
         [Fact]
-        public void FetchPasswordWithTheSentCodeGivesANewLoginPassword()
+        public void ForgottenPasswordIsResetWithTheSentCodeAndTheUserLoggedIn()
         {
+            // SignUpLoginControl's forgot-password path: query, the reset code (the request SendAuthCode makes; its
+            // Window parameter can't load under Mono), the sign-up code the code screen follows (the same code again),
+            // fetch, login with the fetched password, change it, keep it.
             string account = TestApp.SignUp("forgotten");
+            TestApp.Logout();
+            Assert.Equal(Tuple.Create(true, true), Query(account));
+            string code = TestApp.RequestCode(account, JCRequestAuthCodeType.CHANGE_PASSWORD);
+            Assert.Equal(code, TestApp.RequestCode(account, JCRequestAuthCodeType.SIGN_UP));
 
-            var fetched = FetchPassword(account, TestApp.RequestCode(account, JCRequestAuthCodeType.ResetPassword));
+            var fetched = FetchPassword(account, code);
+            Assert.True(TestApp.LoginBy(() => JCManager.Shared().PhoneNumberLogin(account, fetched.Item2, false)).Item1);
+            Assert.Equal(Tuple.Create(true, JCAccountReason.OK), ChangePassword(fetched.Item2, "new-pass"));
+            TestApp.Run(() => JCManager.Shared().UpdateSavedPassword("new-pass"));
 
-            Assert.True(fetched.Item1);
-            Assert.True(TestApp.Login(account, fetched.Item2).Item1);
+            Assert.Equal(account, JCManager.Shared().CurrentUserAccount);
+            Assert.True(TestApp.Login(account, "new-pass").Item1);
         }
 
         [Fact]

@@ -430,7 +430,10 @@ namespace SelmeVex.Src.Login
                             mGrid.Children.Add(_enterVerificationCodeView);
 
                             //记录请求验证码的OperationId
-                            _enterVerificationCodeView.RequestAuthCodeOperationIdFromSignUp = operationId1;
+                            _enterVerificationCodeView.RequestAuthCodeOperationIdFromSignUp =
+                                JCAccountManager.Shared.Account.RequestAuthCode(
+                                    JCSDK.JCAccount.JCRequestAuthCodeType.SIGN_UP,
+                                    JCSDK.JCAccount.JCAccountType.Phone, code + phoneNumber, null, null);
                         } else
                         {
                             //发送验证码失败, 取消QueryAccountEvent监听
