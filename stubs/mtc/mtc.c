@@ -40,7 +40,6 @@ static void log_line(const char *name, const char *text)
 static char *uid;
 static void drop_parms(void);
 int Mtc_UeDbSetUid(const char *pcUid) { keep(&uid, pcUid); drop_parms(); return 0; }
-char *Mtc_UeDbGetUid(void) { return copy(uid); }
 char *Mtc_UeGetUid(void) { return copy(uid); }
 
 /* MtcProfDb, MtcProf: ext params, loaded from the saved provision on first use */
@@ -221,12 +220,16 @@ int Mtc_Conf2DspSetAecMode(int iMode)
     return 0;
 }
 
-/* MtcCallDb */
-static unsigned char anr_mode;
+/* MtcCallDb: the noise reduction mode recorded in the log, the audio qos kept and read back */
 static int qos_aec, qos_anr, qos_agc, qos_vad;
 
-int Mtc_CallDbSetAnrMode(unsigned char ucMode) { anr_mode = ucMode; return 0; }
-unsigned char Mtc_CallDbGetAnrMode(void) { return anr_mode; }
+int Mtc_CallDbSetAnrMode(unsigned char ucMode)
+{
+    char text[30];
+    snprintf(text, sizeof text, "mode %u", ucMode);
+    log_line("anr", text);
+    return 0;
+}
 
 int Mtc_CallDbSetAudioQos(int bAec, int bAnr, int bAgc, int bVad)
 {
