@@ -439,6 +439,7 @@ namespace SelmeVex.Src.Meeting.UI
                 this.toolTipTextBlock.Text = Strings.HideVideos;
                 this.SetLayout(LayoutMode.ShowAll);
             }
+            this.SwitchToggleBtn.SetResourceReference(ContentProperty, this.SwitchToggleBtn.IsChecked.Value ? "STRING_ShowVideos" : "STRING_HideVideos");
         }
         #endregion
 
