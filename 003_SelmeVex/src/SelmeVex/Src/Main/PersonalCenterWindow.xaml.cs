@@ -51,7 +51,7 @@ namespace SelmeVex.Src.Main
 
 		private void EditNamebtn_Click(object sender, RoutedEventArgs e)
 		{
-			string text = InputMessageWindow.ShowDialog(this, null, JCAccountManager.Shared.Nickname, MessageBoxButton.OKCancel, null, false, null);
+			string text = InputMessageWindow.ShowDialog(this, Strings.Rename, JCAccountManager.Shared.Nickname, MessageBoxButton.OKCancel, null, false, null);
 			if (!string.IsNullOrEmpty(text))
 			{
 				JCAccountManager.Shared.UpdateNicknameToServer(text);
