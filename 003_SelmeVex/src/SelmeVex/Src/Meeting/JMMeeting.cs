@@ -1042,7 +1042,7 @@ namespace SelmeVex.Src.Meeting
                 opts.Add("ParticipantDisplayName", displayName);
             }
             JMSetting.JMSettingMaxResolution maxRes = JMSetting.Shard().MaxResolution;
-            if (maxRes == JMSetting.JMSettingMaxResolution.MaxResolution1080P && JCAccountManager.Shared.Is1080P)
+            if (maxRes == JMSetting.JMSettingMaxResolution.MaxResolution1080P && !JCAccountManager.Shared.Is1080P)
             {
                 maxRes = JMSetting.JMSettingMaxResolution.MaxResolution720P;
             }
