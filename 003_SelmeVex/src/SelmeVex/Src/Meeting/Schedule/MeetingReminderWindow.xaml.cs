@@ -117,7 +117,7 @@ namespace SelmeVex.Src.Meeting.Schedule
             TimeSpan time = startTime - DateTime.Now;
             _timeNumber = (int)Math.Abs(time.TotalMinutes);
             this.timeTextBlock.Text = "";
-            if (time.TotalSeconds > 0)
+            if (time.TotalMinutes >= 1)
             {
                 CreateMinusTimer();
             }
