@@ -161,6 +161,7 @@ namespace Zenvato.Zmf
                 // rendering, and any other id adds it.
                 if (value == renderId_)
                     return;
+                bool wasListed = renderId_ != null && renderId_.Length != 0;
                 lock (this)
                 {
                     renderId_ = value;
@@ -171,7 +172,8 @@ namespace Zenvato.Zmf
                     RemoveBitmap(this);
                     return;
                 }
-                AddBitmap(this);
+                if (!wasListed)
+                    AddBitmap(this);
             }
         }
         #endregion
@@ -266,13 +268,13 @@ namespace Zenvato.Zmf
                     lastAngle_ = angle_;
                     rotate_(renderId_, bitmap_, width_, height_, lastAngle_);
                 }
-            }
 
-            // Lock, AddDirtyRect and Unlock tell WPF that the whole frame area changed, so it
-            // picks up the new back buffer contents.
-            bitmap_.Lock();
-            bitmap_.AddDirtyRect(rect_);
-            bitmap_.Unlock();
+                // Lock, AddDirtyRect and Unlock tell WPF that the whole frame area changed, so it
+                // picks up the new back buffer contents.
+                bitmap_.Lock();
+                bitmap_.AddDirtyRect(rect_);
+                bitmap_.Unlock();
+            }
         }
         #endregion
     }
