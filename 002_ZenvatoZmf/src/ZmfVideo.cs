@@ -535,7 +535,7 @@ namespace Zenvato.Zmf
 
         public static int Snapshot(String id, int iWidth, int iHeight, String jpgFileName)
         {
-            return Snapshot(id, iWidth, iHeight, Encoding.UTF8.GetBytes(jpgFileName));
+            return Snapshot(id, iWidth, iHeight, Encoding.UTF8.GetBytes(jpgFileName + "\0"));
         }
 
         [Obsolete("Use ZmfVideo.Snapshot")]
