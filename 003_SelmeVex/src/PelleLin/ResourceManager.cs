@@ -21,10 +21,11 @@ namespace PelleLin {
                     );
 
                 path = Path.GetTempPath() + Path.GetFileName(filename);
-                _tempPaths.Add(filename, path);
-                using (FileStream f = new FileStream(path, FileMode.OpenOrCreate, FileAccess.Write)) {
-                    sri.Stream.CopyTo(f);
+                using (Stream s = sri.Stream)
+                using (FileStream f = new FileStream(path, FileMode.Create, FileAccess.Write)) {
+                    s.CopyTo(f);
                 }
+                _tempPaths.Add(filename, path);
                 return path;
             }
         }
