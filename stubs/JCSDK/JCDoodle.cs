@@ -1,6 +1,7 @@
 // Stand-in for the vendor meeting SDK (JCSDK) and its cloud: doodle (shared drawing) actions, their
 // text form for sending in a meeting, and the hand-over of generated actions.
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Media;
 using Newtonsoft.Json.Linq;
@@ -35,7 +36,7 @@ namespace JCSDK
                 /// <summary>Adds a point; it is kept as the strings [index, x, y].</summary>
                 public void addActionPoint(int index, float x, float y)
                 {
-                    _points.Add(new List<string> { index.ToString(), x.ToString("R"), y.ToString("R") });
+                    _points.Add(new List<string> { index.ToString(), x.ToString("R", CultureInfo.InvariantCulture), y.ToString("R", CultureInfo.InvariantCulture) });
                 }
 
                 public void paintColor(Color color)

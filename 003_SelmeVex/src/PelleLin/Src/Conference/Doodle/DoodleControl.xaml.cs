@@ -13,6 +13,7 @@ using static JCSDK.JCDoodle;
 using SelmeVex;
 using Newtonsoft.Json.Linq;
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
@@ -176,6 +177,7 @@ namespace PelleLin.Src.Conference.Doodle
             // at this size.
             DoodleCanvas.Width = ActualWidth;
             DoodleCanvas.Height = ActualHeight;
+            if (double.IsNaN(CurrentBrushThickness)) CurrentBrushThickness = FromLogicWidth(InitBrushThickness);
             LoadDrawActionCaches();
         }
 
@@ -413,8 +415,8 @@ namespace PelleLin.Src.Conference.Doodle
                 PointCollection points = new PointCollection();
                 foreach (var p in doodleAction.intervalPointList)
                 {
-                    var x = double.Parse(p[1]);
-                    var y = double.Parse(p[2]);
+                    var x = double.Parse(p[1], CultureInfo.InvariantCulture);
+                    var y = double.Parse(p[2], CultureInfo.InvariantCulture);
                     Point point = FromLogicPoint(x, y);
                     points.Add(point);
                 }
@@ -458,6 +460,8 @@ namespace PelleLin.Src.Conference.Doodle
             var cache = DoodlePresenter.DoodleActionCaches;
             var c = cache.Where(a => a.userId == JCManager.Shared().Client.userId).ToList();
             DoodlePresenter.DoodleActionCaches = cache.Except(c).ToList();
+            DoodlePresenter.Annotations.ForEach(a => a.Delete());
+            DoodlePresenter.Annotations.Clear();
             LoadDrawActionCaches();
             DoodlePresenter.Annotations.Where(a => a.CreatorId == JCManager.Shared().Client.userId)
                 .ToList().ForEach(a => a.Delete());
@@ -497,6 +501,8 @@ namespace PelleLin.Src.Conference.Doodle
             DoodleCanvas.Width = width;
             DoodleCanvas.Height = height;
             DoodleCanvas.Children.Clear();
+            DoodlePresenter.Annotations.ForEach(a => a.Delete());
+            DoodlePresenter.Annotations.Clear();
             LoadDrawActionCaches();
 
             return true;
@@ -731,6 +737,8 @@ namespace PelleLin.Src.Conference.Doodle
                 var c = actions.Where(a => a.userId == action.userId).ToList();
                 DoodlePresenter.DoodleActionCaches = actions.Except(c).ToList();
                 DoodleCanvas.Children.Clear();
+                DoodlePresenter.Annotations.ForEach(a => a.Delete());
+                DoodlePresenter.Annotations.Clear();
                 LoadDrawActionCaches();
                 DoodlePresenter.Annotations.Where(a => a.CreatorId == action.userId)
                     .ToList().ForEach(a => a.Delete());
@@ -750,9 +758,9 @@ namespace PelleLin.Src.Conference.Doodle
             JObject json = JObject.Parse(action.userDefine);
             int textId = json["textId"].Value<int>();
             string textContent = json["textContent"].Value<string>();
-            // The local counter continues from the received id, so the next local note is numbered
+            // The local counter is moved past the received id, so the next local note is numbered
             // after it.
-            _annotationId = textId + 1;
+            _annotationId = Math.Max(_annotationId, textId + 1);
 
             // Received positions are shifted up and left by 10 pixels. The font size is the
             // action's logical stroke width scaled to this canvas.
