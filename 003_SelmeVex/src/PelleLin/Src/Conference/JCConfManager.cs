@@ -764,6 +764,18 @@ namespace PelleLin.Src.Conference
                 }
             }
 
+            if (remove != null)
+            {
+                foreach (String confNum in remove)
+                {
+                    ConfInfoModel reserveConf = DequeueReserveConfFromDataSource(confNum);
+                    if (reserveConf != null)
+                    {
+                        mConfSource.Remove(reserveConf);
+                    }
+                }
+            }
+
             // Sorted once after all additions and updates rather than per item.
             SortReserveConfDataSource();
 
