@@ -1,6 +1,6 @@
 /*
- * Converts a local DateTime to seconds since 1970-01-01 in the current time zone (callers multiply
- * by 1000 for milliseconds).
+ * Converts a local DateTime to seconds since 1970-01-01 UTC (callers multiply by 1000 for
+ * milliseconds).
  */
 using System;
 
@@ -10,8 +10,7 @@ namespace SelmeVex
     {
         public static long ConvertDateTimeInt(DateTime time)
         {
-            DateTime startTime = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));  // 当地时区
-            return (long)(time - startTime).TotalSeconds;  // 相差秒数
+            return new DateTimeOffset(time).ToUnixTimeSeconds();
         }
     }
 }

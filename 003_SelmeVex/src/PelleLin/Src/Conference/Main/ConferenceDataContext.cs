@@ -77,16 +77,16 @@ namespace PelleLin.Src.Conference.Main
             }
         }
         /// <summary>
-        /// CreateTime is taken as milliseconds since 1970-01-01 and added to that date converted to
-        /// local time. For example, 3,600,000 in a UTC+0 zone gives "01:00".
+        /// CreateTime is taken as milliseconds since 1970-01-01 UTC, and the resulting instant is
+        /// converted to local time. For example, 3,600,000 in a UTC+0 zone gives "01:00".
         /// </summary>
         public string InfoStartTime
         {
             get
             {
                 if (ConferenceInfo == null) { return null; }
-                var local = TimeZone.CurrentTimeZone.ToLocalTime(new System.DateTime(1970, 1, 1));
-                return local.AddMilliseconds(ConferenceInfo.CreateTime).ToString("HH:mm");
+                var local = TimeZone.CurrentTimeZone.ToLocalTime(new System.DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddMilliseconds(ConferenceInfo.CreateTime));
+                return local.ToString("HH:mm");
             }
         }
 
