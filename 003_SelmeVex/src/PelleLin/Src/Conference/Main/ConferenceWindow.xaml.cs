@@ -209,6 +209,15 @@ namespace PelleLin.Src.Conference.Main
 
             _mouseDontMoveTimer.Tick += MouseDontMoveTimer_Tick;
             _mouseDontMoveTimer.Start();
+            Closed += (o, e) =>
+            {
+                _mouseDontMoveTimer.Stop();
+                if (mJoinRetryTimer != null)
+                {
+                    mJoinRetryTimer.Stop();
+                    mJoinRetryTimer = null;
+                }
+            };
         }
 
         /// <summary>
@@ -1059,6 +1068,11 @@ namespace PelleLin.Src.Conference.Main
             if (!ret)
             {
                 ZmfVideo.CaptureStop(desktopId);
+                if (null != _screenShareDoodleWindow)
+                {
+                    _screenShareDoodleWindow.Close();
+                    _screenShareDoodleWindow = null;
+                }
                 return false;
             }
             else
@@ -1532,7 +1546,7 @@ namespace PelleLin.Src.Conference.Main
             // The flag is flipped first. When SetLayout accepts the new mode, the flag is set to
             // match it: List sets it true and Grid sets it false.
             ViewModel.IsListLayout = !ViewModel.IsListLayout;
-            if (!ViewModel.IsListLayout)
+            if (ViewModel.IsListLayout)
             {
                 if (ucGridVideo.SetLayout(ParticipantVideoControl.LayoutMode.List))
                 {
@@ -2491,7 +2505,7 @@ namespace PelleLin.Src.Conference.Main
             }
             else
             {
-                MyMessageBox.ShowFail(!newLock ? SelmeVex.Properties.Resources.LockFail : SelmeVex.Properties.Resources.UnlockFail);
+                MyMessageBox.ShowFail(newLock ? SelmeVex.Properties.Resources.LockFail : SelmeVex.Properties.Resources.UnlockFail);
             }
         }
 
