@@ -248,7 +248,7 @@ namespace PelleLin.Src.Conference.Participant
             {
                 // For a User the two camera icons are complementary: this one shows exactly when
                 // video is off.
-                if (CameraIconVisibility != Visibility.Visible && participant.Type == JCConferenceParticipantType.User)
+                if (participant != null && CameraIconVisibility != Visibility.Visible && participant.Type == JCConferenceParticipantType.User)
                 {
                     return Visibility.Visible;
                 }
@@ -263,7 +263,7 @@ namespace PelleLin.Src.Conference.Participant
             {
                 // Uses the same host and self tests as the sub-text, so the two-line layout
                 // appears when the sub-text has Host or You; a joining state alone keeps one line.
-                if (participant.IsChairman || JCConfManager.Shared.Conference.ConferenceInfo.SelfParticipant.UserId == participant.UserId)
+                if (participant != null && (participant.IsChairman || JCConfManager.Shared.Conference.ConferenceInfo.SelfParticipant.UserId == participant.UserId))
                 {
                     return Visibility.Visible;
                 }
