@@ -151,6 +151,10 @@ namespace PelleLin.Src.Conference.Participant
                 // Past MaxCount it only swaps joined participants into tiles held by participants
                 // who have not joined.
                 CreateActor(participant);
+                if (participant.IsFocus)
+                {
+                    foucsUserids.Add(participant.UserId);
+                }
             }
             // The focus branch runs only when ids were collected. Otherwise the mode resets to
             // Grid and the tiles are laid out again.
@@ -502,12 +506,11 @@ namespace PelleLin.Src.Conference.Participant
             }
 
             List<string> items = null;
-            // For the chairman's own tile the method returns here, so no menu is opened for it.
+            // For the chairman's own tile, only the focus item is offered.
             if (view.Actor.UserID == selfParticipant.UserId)
             {
                 string foucs = view.Actor.Participant.IsFocus ? JCContextMenu.TitleCancelFocus : JCContextMenu.TitleFocus;
                 items = new List<string> { foucs };
-                return;
             }
             else
             {
@@ -1040,7 +1043,10 @@ namespace PelleLin.Src.Conference.Participant
             else
             {
                 // An empty or null list ends Focus and returns to the saved mode.
-                _layoutMode = _preLayoutMode;
+                if (_layoutMode == LayoutMode.Focus)
+                {
+                    _layoutMode = _preLayoutMode;
+                }
             }
             ReloadLayout();
         }
