@@ -145,6 +145,7 @@ namespace PelleLin.Src.Conference.ScreenShare
         private void startShareButton_Click(object sender, RoutedEventArgs e)
         {
             ScreenItem item = GetSelectedScreenItem();
+            if (item == null) { return; }
 
             string screenId = "";
             int displayIndex = 0;
