@@ -425,8 +425,8 @@ namespace PelleLin.Src.Conference.ScreenShare
 
         private void BtnPaint_Click(object sender, RoutedEventArgs e)
         {
-            // The first click creates the tool window; later clicks toggle its visibility before
-            // the Show call below.
+            // The first click creates the tool window; later clicks hide a visible tool and return,
+            // or make a hidden one visible before the Show call below.
             if (_doodleTool == null)
             {
                 _doodleTool = new SelmeVex.Src.Doodle.DoodleTool();
@@ -453,6 +453,7 @@ namespace PelleLin.Src.Conference.ScreenShare
             else if (_doodleTool.Visibility == Visibility.Visible)
             {
                 _doodleTool.Visibility = Visibility.Collapsed;
+                return;
             }
             else
             {
