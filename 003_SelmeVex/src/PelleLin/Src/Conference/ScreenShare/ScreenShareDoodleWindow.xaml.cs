@@ -157,8 +157,8 @@ namespace PelleLin.Src.Conference.ScreenShare
 
         /// <summary>
         /// The doodle tool is detached and closed first so its visibility handler cannot run
-        /// against a closing window. After that the messenger, conference-message and doodle-action
-        /// subscriptions are removed.
+        /// against a closing window. After that the messenger, conference-message, media-event and
+        /// doodle-action subscriptions are removed.
         /// </summary>
         protected override void OnClosing(CancelEventArgs e)
         {
@@ -174,6 +174,11 @@ namespace PelleLin.Src.Conference.ScreenShare
             {
                 JCConfManager.Shared.ConfMessageReceivedEvent -= _messageReceived;
                 _messageReceived = null;
+            }
+            if (_mediaEvent != null)
+            {
+                SelmeVex.JCManager.Shared().MediaEventHandler -= _mediaEvent;
+                _mediaEvent = null;
             }
             doodleControl.OnDoodleAction -= OnDoodleAction;
         }
