@@ -197,7 +197,7 @@ namespace PelleLin.Src.CustomControls
             }
             msg.btnOk.HorizontalAlignment = System.Windows.HorizontalAlignment.Center;
 
-            if (msg.ShowDialog() == false)
+            if (msg.ShowDialog() == true)
                 return MessageBoxResult.OK;
             else
                 return MessageBoxResult.None;
