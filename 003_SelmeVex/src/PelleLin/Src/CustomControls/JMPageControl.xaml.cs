@@ -71,6 +71,8 @@ namespace PelleLin.Src.CustomControls
                 {
 
                     Border dot = CreateDot();
+                    if (oldDotCount + i == _selectedIndex)
+                        dot.Background = Brushes.White;
                     DotContainer.Children.Add(dot);
                 }
             }
