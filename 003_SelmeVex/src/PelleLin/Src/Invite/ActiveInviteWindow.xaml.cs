@@ -64,6 +64,7 @@ namespace PelleLin.Src.Invite
             InitializeComponent();
             InitDataSource();
             addDelegate();
+            this.Closed += (s, e) => removeDelegate();
         }
 
         /// <summary>
