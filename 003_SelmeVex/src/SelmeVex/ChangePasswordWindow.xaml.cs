@@ -83,6 +83,9 @@ namespace SelmeVex
                 _sendCodeTimer.Stop();
             }
             _sendCodeTimer = null;
+            JCAccountManager.Shared.FetchPasswordEvent -= this.FetchPassword;
+            JCAccountManager.Shared.ChangePasswordEvent -= this.ChangePassword;
+            JCAccountManager.Shared.RequestAuthCodeEvent -= this.RequestAuthCode;
             base.OnClosing(e);
         }
 
@@ -202,6 +205,11 @@ namespace SelmeVex
             {
                 return;
             }
+            // A request is already pending while the spinner is shown.
+            if (btnSave.Content is CircularProgressBar)
+            {
+                return;
+            }
             //忘记密码
             if (_isforgetPassword)
             {
@@ -212,6 +220,10 @@ namespace SelmeVex
                 if (_fetchPasswordOperationId != -1)
                 {
                     ShowSaveBtnLoading(true);
+                }
+                else
+                {
+                    JCAccountManager.Shared.FetchPasswordEvent -= FetchPassword;
                 }
             }
             else
@@ -225,6 +237,10 @@ namespace SelmeVex
                 if (_changePasswordOperationId != -1)
                 {
                     ShowSaveBtnLoading(true);
+                }
+                else
+                {
+                    JCAccountManager.Shared.ChangePasswordEvent -= ChangePassword;
                 }
             }
         }
@@ -246,6 +262,12 @@ namespace SelmeVex
             {
                 JCAccountManager.Shared.ChangePasswordEvent += this.ChangePassword;
                 this._changePasswordOperationId = JCAccountManager.Shared.Account.ChangePassword(password, newPasswordTextBox.Password);
+                if (_changePasswordOperationId == -1)
+                {
+                    JCAccountManager.Shared.ChangePasswordEvent -= this.ChangePassword;
+                    this.ShowSaveBtnLoading(false);
+                    JMMessageBox.Show(Window.GetWindow(this), FailJCAccountReasonToString(JCAccountReason.UnkownReason), null, MessageBoxButton.OK, SelmeVex.Strings.OK);
+                }
             }
             else
             {
@@ -374,6 +396,10 @@ namespace SelmeVex
             if (_requestAuthCodeOperationId != -1)
             {
                 this.ShowSendCodeLoading(true);
+            }
+            else
+            {
+                JCAccountManager.Shared.RequestAuthCodeEvent -= RequestAuthCode;
             }
         }
 
