@@ -68,6 +68,7 @@ namespace SelmeVex.Src.CustomControls
                 for (int i = 0; i < dotCount - originalCount; i++)
                 {
                     var dot = CreateDot();
+                    if (originalCount + i == _selectedIndex) dot.Background = System.Windows.Media.Brushes.White;
                     DotContainer.Children.Add(dot);
                 }
             }
