@@ -28,8 +28,8 @@ namespace SelmeVex.Src.CustomControls
             InitializeComponent();
         }
         /// <summary>
-        /// This is the index into `Screen.AllScreens` that `OnRender` uses. `ShowOnWindow` leaves
-        /// it at 0, which only matters when the owner is maximized.
+        /// This is the index into `Screen.AllScreens` that `OnRender` uses. `ShowOnWindow` sets
+        /// it to the owner's screen, which only matters when the owner is maximized.
         /// </summary>
         int _screenIndex;
 
@@ -129,6 +129,7 @@ namespace SelmeVex.Src.CustomControls
             }
             MessageWindow w = new MessageWindow();
             w.MessageText.Text = text;
+            w._screenIndex = WindowsApi.GetScreenIndex(new System.Windows.Interop.WindowInteropHelper(owner).Handle);
             if (isOpenFile)
             {
                 w.OpenFileBtn.Visibility = Visibility.Visible;
