@@ -29,6 +29,7 @@ namespace SelmeVex.Src.Database
             {
                 if (m_sqlConnection == null || m_sqlConnection.FileName != dbPath)
                 {
+                    if (m_sqlConnection != null) m_sqlConnection.Dispose();
                     m_sqlConnection = new SQLiteConnection("data source=" + dbPath);
                 }
                 if (m_sqlConnection.State != ConnectionState.Open)
