@@ -273,7 +273,11 @@ namespace SelmeVex.Src.Doodle
                         using (var g = System.Drawing.Graphics.FromImage(image))
                         {
                             g.CopyFromScreen(x, y, 0, 0, image.Size);
-                            image.Save(log.FileName);
+                            var ext = System.IO.Path.GetExtension(log.FileName).ToLowerInvariant();
+                            var format = (ext == ".jpg" || ext == ".jpeg") ? System.Drawing.Imaging.ImageFormat.Jpeg
+                                : ext == ".bmp" ? System.Drawing.Imaging.ImageFormat.Bmp
+                                : System.Drawing.Imaging.ImageFormat.Png;
+                            image.Save(log.FileName, format);
                         }
                     }
                 }
