@@ -83,6 +83,7 @@ namespace SelmeVex.Src.Doodle.ToolBar
             SetAnnotation(DoodleControl.AnnotationModes.PaintAnyLine);
 
             //当涂鸦属性改变后所有文本框涂鸦自动退出编辑状态
+            AnnotationChangedEvent -= DoodleView.ChangeAllTextBoxEdit;
             AnnotationChangedEvent += DoodleView.ChangeAllTextBoxEdit;
 
             PenSettingBtn.IsChecked = true;
@@ -250,7 +251,7 @@ namespace SelmeVex.Src.Doodle.ToolBar
                         using(Graphics g = Graphics.FromImage(bitMap))
                         {
                             g.CopyFromScreen(left, top, 0, 0, bitMap.Size);
-                            bitMap.Save(dg.FileName);
+                            bitMap.Save(dg.FileName, dg.FilterIndex == 2 ? System.Drawing.Imaging.ImageFormat.Jpeg : dg.FilterIndex == 3 ? System.Drawing.Imaging.ImageFormat.Bmp : System.Drawing.Imaging.ImageFormat.Png);
                         }
                     }
                 }
