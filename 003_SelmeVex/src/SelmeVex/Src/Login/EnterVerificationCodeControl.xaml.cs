@@ -52,6 +52,12 @@ namespace SelmeVex.Src.Login
             InitializeComponent();
             IsVisibleChanged += ThisViewVisibleChange;//监听界面显示
             JCAccountManager.Shared.RequestAuthCodeEvent += RequestAuthCode;
+            Loaded += (s, e) =>
+            {
+                JCAccountManager.Shared.RequestAuthCodeEvent -= RequestAuthCode;
+                JCAccountManager.Shared.RequestAuthCodeEvent += RequestAuthCode;
+            };
+            Unloaded += (s, e) => JCAccountManager.Shared.RequestAuthCodeEvent -= RequestAuthCode;
         }
 
         bool _isSendCodeLoading; //当前是否发送验证码Loading
