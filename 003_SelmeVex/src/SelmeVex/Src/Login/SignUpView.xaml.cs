@@ -228,8 +228,12 @@ namespace SelmeVex.Src.Login
                 _queryAccountOperationId = JCAccountManager.Shared.Account.QueryAccount(countryCode + phoneNumber, JCAccount.JCAccountType.Phone);
 
                 continueSignUp = !InvalidOperationId.Equals(_queryAccountOperationId);
-                tbPhoneNum.IsEnabled = false;
-                tbPassword.IsEnabled = false;
+                if (!continueSignUp)
+                {
+                    JCAccountManager.Shared.QueryAccountEvent -= QueryAccount;
+                }
+                tbPhoneNum.IsEnabled = !continueSignUp;
+                tbPassword.IsEnabled = !continueSignUp;
             }
 
             if (continueSignUp)
