@@ -69,6 +69,10 @@ namespace SelmeVex.Src.Main
 
 		private static void SingleWindow_Closed(object sender, EventArgs e)
 		{
+			if (ConfPresettingView._confPresettingView != null)
+			{
+				JMSetting.Shard().DeviceChanged -= ConfPresettingView._confPresettingView.DeviceChanged;
+			}
 			ConfPresettingView._singleWindow = null;
 			ConfPresettingView._confPresettingView = null;
 		}
@@ -438,7 +442,10 @@ namespace SelmeVex.Src.Main
 					jmpresetting2.MicOn = this.btnMic.IsSelected;
 					jmpresetting2.Cameraon = this.btnCamera.IsSelected;
 					JMMeetingManager.Shared.JoinMeeting(text, jmpresetting2);
-					ConfPresettingView._singleWindow.Close();
+					if (ConfPresettingView._singleWindow != null)
+					{
+						ConfPresettingView._singleWindow.Close();
+					}
 					return;
 				}
 				JMMessageBox.Show(ConfPresettingView._singleWindow, Strings.JoinFailed, null, MessageBoxButton.OK, null);
