@@ -22,6 +22,7 @@ namespace SelmeVex.Src.Main
 			this.nickName.Text = JCAccountManager.Shared.Nickname;
 			this.userName.Text = JCManager.Shared().Client.userId;
 			JCAccountManager.Shared.NicknameChangedAction = (Action)Delegate.Combine(JCAccountManager.Shared.NicknameChangedAction, new Action(this.UpdateUI));
+			base.Closed += delegate { JCAccountManager.Shared.NicknameChangedAction = (Action)Delegate.Remove(JCAccountManager.Shared.NicknameChangedAction, new Action(this.UpdateUI)); };
 		}
 
 		private void UpdateUI()
