@@ -78,13 +78,13 @@ namespace SelmeVex.Src.Meeting.IM
             var viewportHeight = e.ViewportHeight;
             //显示区域大小
             var extentHeight = e.ExtentHeight;
-            if (offSetY == 0) // 滚动到顶端了！
-            {
-                _isAtBottom = false;
-            }
-            else if (offSetY + viewportHeight == extentHeight)
+            if (offSetY + viewportHeight >= extentHeight)
             {
                 _isAtBottom = true;
+            }
+            else if (offSetY == 0) // 滚动到顶端了！
+            {
+                _isAtBottom = false;
             }
             else
             {
