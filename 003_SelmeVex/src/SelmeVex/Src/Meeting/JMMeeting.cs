@@ -49,6 +49,7 @@ namespace SelmeVex.Src.Meeting
         {
             WinSleepCtr.SleepCtr(false);
             RemoveDeviceWatcher();
+            JMSetting.Shard().DeviceChanged -= DeviceChanged;
         }
 
         #region 会议基本信息
@@ -106,7 +107,7 @@ namespace SelmeVex.Src.Meeting
                 }
                 else
                 {
-                    return string.Format("{0}/app/m/?pin={1}&sid={2}", AppDefine.UrlHome, ConfInfo.ConfNumber, ConfInfo.ConfNumber);
+                    return string.Format("{0}/app/m/?pin={1}&sid={2}", AppDefine.UrlHome, ConfInfo.ConfNumber, ConfInfo.ConfUuid);
                 }
 
             }
@@ -186,7 +187,10 @@ namespace SelmeVex.Src.Meeting
             foreach (JCConferenceParticipant p in participants)
             {
                 var m = DequeueMemberModelFromDataSource(p.UserId);
-
+                if (m == null)
+                {
+                    continue;
+                }
                 m.NickName = p.DisplayName;
             }
         }
@@ -1189,6 +1193,12 @@ namespace SelmeVex.Src.Meeting
             {
                 JCMediaDeviceInput curInput = JCManager.Shared().MediaDevice.StartedAudioInputs.First();
                 JCMediaDeviceInput input = JCManager.Shared().DefaultInput();
+                if (input == null)
+                {
+                    JMMessageBox.Show((Window)null, "开启麦克风失败，请在设置中选择其他麦克风", null,
+                    MessageBoxButton.OK);
+                    return false;
+                }
                 MtcUtil.Mtc_AnyLogInfoStr("ConfWindow", "btnSelfAudioControl_Click curInput=" + curInput.inputId + "input=" + input.inputId);
                 if (curInput.inputId != input.inputId)
                 {
@@ -1210,10 +1220,13 @@ namespace SelmeVex.Src.Meeting
 
         public bool StopAudio()
         {
-            JMSetting.Shard().MicrophoneCount--;
-            if (JMSetting.Shard().MicrophoneCount == 0)
+            if (ViewModel.MicOn)
             {
-                JCManager.Shared().MediaDevice.stopInput(JCManager.Shared().DefaultInput());
+                JMSetting.Shard().MicrophoneCount--;
+                if (JMSetting.Shard().MicrophoneCount == 0)
+                {
+                    JCManager.Shared().MediaDevice.stopInput(JCManager.Shared().DefaultInput());
+                }
             }
             ConfEngine.EnableUploadAudioStream(false);
             ViewModel.MicOn = false;
@@ -1541,7 +1554,7 @@ namespace SelmeVex.Src.Meeting
                 timer.Interval = TimeSpan.FromMilliseconds(200);
                 timer.Tick += (object o, EventArgs e1) =>
                 {
-                    if (isSpaceKeyDown || ViewModel.MicOff)
+                    if (isSpaceKeyDown && ViewModel.MicOff)
                     {
                         StartAudio();
                     }
@@ -1702,7 +1715,10 @@ namespace SelmeVex.Src.Meeting
                 m.PeerDisplayNameVisibility = Visibility.Visible;
                 if (!m.IsSendOrReceived)
                 {
-                    m.AvatarSource = memberModel.AvatarSourceSize36;
+                    if (memberModel != null)
+                    {
+                        m.AvatarSource = memberModel.AvatarSourceSize36;
+                    }
                 }
             }
 
@@ -1785,10 +1801,13 @@ namespace SelmeVex.Src.Meeting
             }
             else
             {
-                State = JMMeetingState.JoinFail;
                 if (State == JMMeetingState.Creating)
                 {
                     State = JMMeetingState.CreateFail;
+                }
+                else
+                {
+                    State = JMMeetingState.JoinFail;
                 }
             }
             if (_meetingWindow != null)
@@ -2337,7 +2356,11 @@ namespace SelmeVex.Src.Meeting
             //处理业务逻辑
             JMMeetingImMsgModel model = new JMMeetingImMsgModel(content, false);
             model.PeerUserId = fromUserId;
-            model.PeerUserIsVerified = DequeueMemberModelFromDataSource(fromUserId).IsVerified;
+            MemberViewModel fromMember = DequeueMemberModelFromDataSource(fromUserId);
+            if (fromMember != null)
+            {
+                model.PeerUserIsVerified = fromMember.IsVerified;
+            }
             model.IsPublicOrPrivate = publicOrPrivateChat;
             AddImMsgModel(model);
 
