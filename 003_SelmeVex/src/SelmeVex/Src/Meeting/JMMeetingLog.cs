@@ -525,7 +525,7 @@ namespace SelmeVex.Src.Meeting
                 }
                 else
                 {
-                    return string.Format("{0}/app/m/?pin={1}&sid={2}", AppDefine.UrlHome, MeetingId, MeetingId);
+                    return string.Format("{0}/app/m/?pin={1}&sid={2}", AppDefine.UrlHome, MeetingId, Uuid);
                 }
             }
         }
@@ -757,7 +757,7 @@ namespace SelmeVex.Src.Meeting
 
             try
             {
-                var reader = cmd.ExecuteReader();
+                using (var reader = cmd.ExecuteReader())
                 while (reader.Read())
                 {
                     var log = new JMMeetingLog(reader[DB_FieldMeetingId].ToString());
