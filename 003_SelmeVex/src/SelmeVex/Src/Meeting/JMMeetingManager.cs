@@ -101,6 +101,10 @@ namespace SelmeVex.Src.Meeting
             {
                 m_queryMeetingCallbacks.Add(operationId, callback);
             }
+            else if (operationId == -1 && callback != null)
+            {
+                callback(false, 0, null, null);
+            }
         }
         public bool InMeeting()
         {
@@ -946,7 +950,7 @@ namespace SelmeVex.Src.Meeting
             if (isFirstQuery)
             {
                 m_meetingLogDataSource = new ObservableCollection<JMMeetingLog>(JMMeetingLog.DB_SelectAllMeetingLog());
-                if (m_meetingLogDataSource.Count == 0)
+                if (m_meetingLogDataSource.Count == 0 && add != null)
                 {
                     var tmpLogs = new List<JMMeetingLog>();
                     foreach (var info in add)
