@@ -38,6 +38,12 @@ namespace SelmeVex.Src.Meeting.Schedule
             MeetingLogCountChanged?.Invoke(meetingList.Items.Count);
             CreatePopup();
             JMMeetingManager.Shared.MeetingDataChanged += MeetingDataChanged;
+            Loaded += (s, e) =>
+            {
+                JMMeetingManager.Shared.MeetingDataChanged -= MeetingDataChanged;
+                JMMeetingManager.Shared.MeetingDataChanged += MeetingDataChanged;
+            };
+            Unloaded += (s, e) => JMMeetingManager.Shared.MeetingDataChanged -= MeetingDataChanged;
         }
 
         void MeetingDataChanged()
