@@ -149,7 +149,7 @@ namespace SelmeVex.Src.Meeting.Schedule
             {
                 timeString = time.ToString("r");
                 string day = timeString.Substring(8, 3);
-                int hour = time.Hour > 12 ? time.Hour - 12 : time.Hour;
+                int hour = time.Hour % 12 == 0 ? 12 : time.Hour % 12;
                 timeString = string.Format("{0} {1}，{2} at {3}:{4,-2:D2}", day, time.Day, time.Year, hour, time.Minute);
                 if (time.Hour <= 11)
                     timeString += " AM";
@@ -165,6 +165,15 @@ namespace SelmeVex.Src.Meeting.Schedule
             editMeetingItem.AddHandler(ListBoxItem.MouseLeftButtonDownEvent, new MouseButtonEventHandler(editMeetingItem_MouseLeftButtonDown), true);
             cancelItem.AddHandler(ListBoxItem.MouseLeftButtonDownEvent, new MouseButtonEventHandler(cancelItem_MouseLeftButtonDown), true);
             deleteItem.AddHandler(ListBoxItem.MouseLeftButtonDownEvent, new MouseButtonEventHandler(deleteItem_MouseLeftButtonDown), true);
+            Unloaded += (s, e) => LanguageManager.LanguageUpdatedAction -= LanguageChanged;
+            Loaded += (s, e) =>
+            {
+                if (DataContext is JMMeetingLog)
+                {
+                    LanguageManager.LanguageUpdatedAction -= LanguageChanged;
+                    LanguageManager.LanguageUpdatedAction += LanguageChanged;
+                }
+            };
         }
 
         private void closeBtn_Click(object sender, System.Windows.RoutedEventArgs e)
