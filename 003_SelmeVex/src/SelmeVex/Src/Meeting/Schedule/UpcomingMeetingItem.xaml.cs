@@ -54,6 +54,7 @@ namespace SelmeVex.Src.Meeting.Schedule
 
             LanguageManager.LanguageUpdatedAction += () =>
             {
+                if (_modelList == null) return;
                 titleText.Text = String.Format(Strings.Get("STRING_SomeMeetingsWillStartFormat"), _modelList.Count());
             };
             JMMeetingManager.Shared.UpcomingDateSourceChanged += ()=> {
@@ -263,6 +264,7 @@ namespace SelmeVex.Src.Meeting.Schedule
 
         private void meetingList_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
+            if (UpcomingMeetingList == null) return;
             for (int i = 0; i < UpcomingMeetingList.Count(); i++)
             {
                 UpcomingMeetingList.ElementAt(i).IsUpcomingSelected = (i == meetingList.SelectedIndex);
