@@ -140,7 +140,7 @@ namespace SelmeVex.Src.Meeting.UI
                 return;
             }
             SpeakerScrollViewerContainer.Visibility = Visibility.Visible;
-            _participantsFloatWindow.MemberVideoViewBtnZoomClick -= MemberVideoView_BtnZoomClick;
+            _participantsFloatWindow.MemberVideoViewBtnZoomClick -= ParticipantsFloatWindow_MemberVideoView_BtnZoomClick;
             _participantsFloatWindow.Clear();
             _participantsFloatWindow.Close();
             _participantsFloatWindow = null;
@@ -353,7 +353,7 @@ namespace SelmeVex.Src.Meeting.UI
                     if(GalleryPageIndex >= maxPageIndex)
                     {
                         GalleryPageIndex = maxPageIndex-1;
-                    }else if (view.Parent != null)
+                    }else if (view.Parent != null || GalleryPageIndex > 0)
                     {
                         ReloadLayout();
                     }
