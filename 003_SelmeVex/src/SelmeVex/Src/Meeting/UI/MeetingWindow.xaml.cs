@@ -141,10 +141,12 @@ namespace SelmeVex.Src.Meeting.UI {
                 this.MinWidth = WindowMinSize.Width + this.rightSideView.Width;
                 int screenIndex = SelmeVex.Utils.WindowsApi.GetScreenIndex(new WindowInteropHelper(this).Handle);
                 System.Drawing.Rectangle workArea = System.Windows.Forms.Screen.AllScreens[screenIndex].Bounds;
-                if (this.Width > workArea.Width)
+                Matrix fromDevice = PresentationSource.FromVisual(this).CompositionTarget.TransformFromDevice;
+                Rect area = new Rect(fromDevice.Transform(new System.Windows.Point(workArea.Left, workArea.Top)), fromDevice.Transform(new System.Windows.Point(workArea.Right, workArea.Bottom)));
+                if (this.Width > area.Width)
                 {
-                    this.Left = (double)workArea.Left;
-                    this.Width = (double)workArea.Width;
+                    this.Left = area.Left;
+                    this.Width = area.Width;
                 }
             }
             else
@@ -165,6 +167,7 @@ namespace SelmeVex.Src.Meeting.UI {
 
         protected override void OnStateChanged(EventArgs e)
         {
+            base.OnStateChanged(e);
             // A minimize becomes the floating-window flow; any other state is remembered so the
             // floating window can restore it.
             if (WindowState == WindowState.Minimized)
