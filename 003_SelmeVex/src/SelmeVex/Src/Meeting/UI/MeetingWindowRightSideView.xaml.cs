@@ -78,6 +78,7 @@ namespace SelmeVex.Src.Meeting.UI
 
             if (this._memberListWindow != null)
             {
+                this.memberListView.MemberCountChanged -= this._memberListWindow.TitleMessageTextChange;
                 this._memberListWindow.Close();
                 this._memberListWindow = null;
             }
@@ -235,6 +236,7 @@ namespace SelmeVex.Src.Meeting.UI
             {
                 //参会者列表窗口内容切换为main窗口
                 this._memberListWindow.RemoveView(this.memberListView);
+                this.memberListView.MemberCountChanged -= this._memberListWindow.TitleMessageTextChange;
                 //关闭参会者列表窗口
                 this._memberListWindow.Close();
                 this._memberListWindow = null;
