@@ -426,7 +426,11 @@ namespace SelmeVex.Src.Meeting.UI
             btn.IsChecked = false;
 
             string userId = btn.Tag as string;
-            _meeting.DequeueMemberModelFromDataSource(userId).IsSelectedInMemberListView = false;
+            MemberViewModel model = _meeting.DequeueMemberModelFromDataSource(userId);
+            if (model != null)
+            {
+                model.IsSelectedInMemberListView = false;
+            }
         }
 
         private void MicBtn_Click(object sender, RoutedEventArgs e)
