@@ -35,6 +35,7 @@ namespace SelmeVex.Src.Meeting.UI
                     _memberModel = value;
                     this.DataContext = _memberModel;
                 }
+                JCManager.Shared().CameraChanged -= ChangeCamera;
                 if (_memberModel.IsMyself)
                 {
                     JCManager.Shared().CameraChanged += ChangeCamera;
@@ -66,6 +67,15 @@ namespace SelmeVex.Src.Meeting.UI
         public MemberVideoView()
         {
             InitializeComponent();
+            Loaded += (s, e) =>
+            {
+                if (_memberModel != null && _memberModel.IsMyself)
+                {
+                    JCManager.Shared().CameraChanged -= ChangeCamera;
+                    JCManager.Shared().CameraChanged += ChangeCamera;
+                }
+            };
+            Unloaded += (s, e) => JCManager.Shared().CameraChanged -= ChangeCamera;
         }
 
         private void ChangeCamera()
