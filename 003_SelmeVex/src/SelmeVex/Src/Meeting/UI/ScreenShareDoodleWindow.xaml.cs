@@ -124,6 +124,11 @@ namespace SelmeVex.Src.Meeting.UI
                 _toolBar = null;
             }
             doodleControl.DoodleActionCreatedByMyself -= OnDoodleAction;
+            if (_mediaEvent != null)
+            {
+                JCManager.Shared().MediaEventHandler -= _mediaEvent;
+                _mediaEvent = null;
+            }
         }
 
         public void ShowDoodleTool()
