@@ -64,11 +64,30 @@ namespace SelmeVex.Src.Meeting.UI
 
         public void Clear()
         {
+            StopMemberViews();
+            if (_cameraChanged != null)
+            {
+                JCManager.Shared().CameraChanged -= _cameraChanged;
+                _cameraChanged = null;
+            }
             _meeting = null;
             if (_videoView != null)
             {
                 _videoView.StopVideoRender();
                 _videoView = null;
+            }
+        }
+
+        private void StopMemberViews()
+        {
+            foreach (var view in _memberViewList)
+            {
+                view.StopVideoRender();
+                if (_meeting != null && view.MemberModel.SubscribedPictureSize == JCConferencePictureSize.JCConferencePictureSizeSmall)
+                {
+                    _meeting.ConfEngine.RequestVideo(view.MemberModel.UserId, JCConferencePictureSize.JCConferencePictureSizeNone);
+                    view.MemberModel.SubscribedPictureSize = JCConferencePictureSize.JCConferencePictureSizeNone;
+                }
             }
         }
 
@@ -155,12 +174,14 @@ namespace SelmeVex.Src.Meeting.UI
             }
             if (this._layoutMode == LayoutMode.ShowSpeaking)
             {
+                StopMemberViews();
                 this.memberViewContainer.Children.Clear();
                 _memberViewList.Clear();
                 UpdateSpeaking(_meeting.MaxVolumeUserId);
             }
             else if (this._layoutMode == LayoutMode.ShowMyself)
             {
+                StopMemberViews();
                 this.memberViewContainer.Children.Clear();
                 _memberViewList.Clear();
                 if(_videoView == null)
