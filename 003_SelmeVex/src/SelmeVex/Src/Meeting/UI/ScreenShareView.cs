@@ -67,7 +67,7 @@ namespace SelmeVex.Src.Meeting.UI {
                     gdLoading.Visibility = Visibility.Visible;
                     tbLoading.Text = string.Format(Strings.SomeoneStartedScreenSharing, showName);
                 }
-                tbName.Visibility = Visibility.Collapsed;
+                tbName.Visibility = _videoRenderStarted ? Visibility.Visible : Visibility.Collapsed;
                 tbName.Text = string.Format(Strings.SharingScreenFormat, showName);
                 StartVideoRender(meeting.ConfInfo.ScreenRenderId);
             }
