@@ -236,6 +236,10 @@ namespace SelmeVex.Src.Settings
             {
                 if (!JCManager.Shared().MediaDevice.startOutput(output))
                 {
+                    if (JMSetting.Shard().MicrophoneCount == 0)
+                    {
+                        JCManager.Shared().MediaDevice.stopInput(input);
+                    }
                     MessageWindow.ShowWarningOnWindow(Window.GetWindow(this), Strings.StartSpeakerFailedDescription, 3);
                     return;
                 }
