@@ -66,6 +66,7 @@ namespace SelmeVex.Src.Settings
                     CustomControls.MessageWindow.ShowWarningOnWindow(_settingWindow, Strings.StartCameraFailedDescription);
                     return;
                 }
+                var previousCameraId = JCManager.Shared().DefaultCameraId;
                 JCManager.Shared().DefaultCameraId = camera.cameraId;
                 if (JCManager.Shared().MediaDevice.cameraOpen)
                 {
@@ -80,7 +81,8 @@ namespace SelmeVex.Src.Settings
                     else
                     {
                         CustomControls.MessageWindow.ShowWarningOnWindow(_settingWindow, Strings.StartCameraFailedDescription);
-                        JCManager.Shared().MediaDevice.startCamera(JCManager.Shared().GetCamera(JCManager.Shared().DefaultCameraId));
+                        JCManager.Shared().DefaultCameraId = previousCameraId;
+                        JCManager.Shared().MediaDevice.startCamera(JCManager.Shared().GetCamera(previousCameraId));
                     }
                 }
             }
