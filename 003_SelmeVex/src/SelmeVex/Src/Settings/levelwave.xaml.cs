@@ -42,7 +42,7 @@ namespace SelmeVex.Src.Settings
                 if (value != _maxIndex)
                 {
                     _maxIndex = value;
-                    _proportionVolume = 100 / _maxIndex;
+                    _proportionVolume = 100.0 / _maxIndex;
                 }
             }
         }
@@ -54,6 +54,10 @@ namespace SelmeVex.Src.Settings
 
         private void UserControl_Loaded(object sender, RoutedEventArgs e)
         {
+            if (borders.Count > 0)
+            {
+                return;
+            }
             double i = (Width - 100) / 24;
             for (int index = 0; index < 25; index++)
             {
