@@ -40,7 +40,10 @@ namespace SelmeVex.Utils
             System.Drawing.Bitmap bitmap2 = new System.Drawing.Bitmap(width, height, wb.BackBufferStride, System.Drawing.Imaging.PixelFormat.Format32bppArgb, wb.BackBuffer);
             System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap2);
             graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
-            graphics.FillEllipse(SystemDrawingBrushFromSolidColorBrush(brush), new System.Drawing.RectangleF(1, 1, width - 2, height - 2));
+            using (System.Drawing.SolidBrush fillBrush = SystemDrawingBrushFromSolidColorBrush(brush))
+            {
+                graphics.FillEllipse(fillBrush, new System.Drawing.RectangleF(1, 1, width - 2, height - 2));
+            }
 
             System.Drawing.Font font2 = new System.Drawing.Font("Segoe UI", 24);
             System.Drawing.SizeF sizef2 = graphics.MeasureString(drawStr, font2);
@@ -48,6 +51,7 @@ namespace SelmeVex.Utils
 
             graphics.Flush();
             graphics.Dispose();
+            font2.Dispose();
             bitmap2.Dispose();
 
             wb.AddDirtyRect(new Int32Rect(0, 0, width, height));
