@@ -138,6 +138,7 @@ namespace SelmeVex.ViewModel
         /// </summary>
         private void Login()
         {
+            ToUnLogin();
             if (!CheckUtil.CheckEnterpriseAccount(User.Id))
             {
                 MyMessageBox.ShowError(Resources.AccountFormatError);
