@@ -1,12 +1,10 @@
 using SelmeVex.Src.CustomControls;
 using SelmeVex.Src.Meeting;
-using SelmeVex.Utils;
 using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using System.Windows.Interop;
 
 namespace SelmeVex.Src.Main
 {
@@ -21,16 +19,13 @@ namespace SelmeVex.Src.Main
 			}
 			this.nickName.Text = JCAccountManager.Shared.Nickname;
 			this.userName.Text = JCManager.Shared().Client.userId;
-			JCAccountManager.Shared.NicknameChangedAction = (Action)Delegate.Combine(JCAccountManager.Shared.NicknameChangedAction, new Action(this.UpdateUI));
-			base.Closed += delegate { JCAccountManager.Shared.NicknameChangedAction = (Action)Delegate.Remove(JCAccountManager.Shared.NicknameChangedAction, new Action(this.UpdateUI)); };
+			JCAccountManager.Shared.NicknameChangedAction += this.UpdateUI;
+			base.Closed += delegate { JCAccountManager.Shared.NicknameChangedAction -= this.UpdateUI; };
 		}
 
 		private void UpdateUI()
 		{
-			string text = "pack://application:,,,/Res/MeetingIcon/success-56.png";
-			string renameSuccess = Strings.RenameSuccess;
-			WindowsApi.GetScreenIndex(new WindowInteropHelper(this).Handle);
-			MessageWindow.ShowOnWindow(this, text, renameSuccess, 3, false);
+			MessageWindow.ShowOnWindow(this, "pack://application:,,,/Res/MeetingIcon/success-56.png", Strings.RenameSuccess, 3, false);
 			if (string.IsNullOrEmpty(JCAccountManager.Shared.Nickname))
 			{
 				this.nickName.Text = JCManager.Shared().Client.userId;
@@ -41,7 +36,7 @@ namespace SelmeVex.Src.Main
 
 		private void CloseBtn_Click(object sender, RoutedEventArgs e)
 		{
-			JCAccountManager.Shared.NicknameChangedAction = (Action)Delegate.Remove(JCAccountManager.Shared.NicknameChangedAction, new Action(this.UpdateUI));
+			JCAccountManager.Shared.NicknameChangedAction -= this.UpdateUI;
 			base.Close();
 		}
 
