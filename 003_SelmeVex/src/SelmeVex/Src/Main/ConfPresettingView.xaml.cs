@@ -144,9 +144,9 @@ namespace SelmeVex.Src.Main
 		{
 			if (this._showMode == ConfPresettingView.ShowModes.JoinMeeting)
 			{
-				string text = this.tbxMeetingId.Text;
-				string text2 = this.tbxName.Text;
-				this.btnJoin.IsEnabled = (text.Length > 0 && text2.Length > 0);
+				string meetingId = this.tbxMeetingId.Text;
+				string nickname = this.tbxName.Text;
+				this.btnJoin.IsEnabled = (meetingId.Length > 0 && nickname.Length > 0);
 				return;
 			}
 			if (this._showMode == ConfPresettingView.ShowModes.CreateMeeting)
@@ -304,27 +304,27 @@ namespace SelmeVex.Src.Main
 			{
 				this._idChanging = true;
 				TextBox textBox = (TextBox)sender;
-				int num = textBox.CaretIndex;
+				int caretIndex = textBox.CaretIndex;
 				string text = textBox.Text;
 				if (text.Length > 12)
 				{
 					this._idChanging = false;
-					text = text.Remove(num - 1, 1);
+					text = text.Remove(caretIndex - 1, 1);
 					textBox.Text = text;
-					textBox.CaretIndex = num - 1;
+					textBox.CaretIndex = caretIndex - 1;
 					return;
 				}
 				text = text.Replace("-", "");
 				if (System.Text.RegularExpressions.Regex.IsMatch(text, "^\\d{3,6}$"))
 				{
 					text = text.Insert(3, "-");
-					this.AddCaretIndex(text, ref num);
+					this.AddCaretIndex(text, ref caretIndex);
 				}
 				else if (System.Text.RegularExpressions.Regex.IsMatch(text, "^\\d{7,10}$"))
 				{
 					text = text.Insert(3, "-");
 					text = text.Insert(7, "-");
-					this.AddCaretIndex(text, ref num);
+					this.AddCaretIndex(text, ref caretIndex);
 				}
 				if (System.Text.RegularExpressions.Regex.IsMatch(text, "^\\d{3}-$"))
 				{
@@ -335,7 +335,7 @@ namespace SelmeVex.Src.Main
 					text = text.Substring(0, 7);
 				}
 				textBox.Text = text;
-				textBox.CaretIndex = num;
+				textBox.CaretIndex = caretIndex;
 				this._idChanging = false;
 			}
 			this.EnableJoinButton();
@@ -388,12 +388,12 @@ namespace SelmeVex.Src.Main
 				this.PasswordErrorText.Visibility = Visibility.Collapsed;
 				this.tbxMeetingPwd.IsInputError = false;
 				this.ShowLoading(true);
-				JMPresetting jmpresetting = new JMPresetting();
-				jmpresetting.Password = this.tbxMeetingPwd.Text;
-				jmpresetting.DisplayName = JCAccountManager.Shared.Nickname;
-				jmpresetting.MicOn = this.btnMic.IsSelected;
-				jmpresetting.Cameraon = this.btnCamera.IsSelected;
-				JMMeetingManager.Shared.StartMeeting(jmpresetting);
+				JMPresetting presetting = new JMPresetting();
+				presetting.Password = this.tbxMeetingPwd.Text;
+				presetting.DisplayName = JCAccountManager.Shared.Nickname;
+				presetting.MicOn = this.btnMic.IsSelected;
+				presetting.Cameraon = this.btnCamera.IsSelected;
+				JMMeetingManager.Shared.StartMeeting(presetting);
 				ConfPresettingView._singleWindow.Close();
 				return;
 			}
@@ -405,28 +405,28 @@ namespace SelmeVex.Src.Main
 
 		private void JoinMeeting()
 		{
-			string text = this.tbxMeetingId.Text;
-			string text2 = this.tbxName.Text;
-			if (!CheckUtil.CheckConferenceId(text))
+			string meetingId = this.tbxMeetingId.Text;
+			string nickname = this.tbxName.Text;
+			if (!CheckUtil.CheckConferenceId(meetingId))
 			{
 				JMMessageBox.Show(ConfPresettingView._singleWindow, Strings.InvalidMeetingId, null, MessageBoxButton.OK, null);
 				return;
 			}
-			if (!CheckUtil.CheckNickName(text2))
+			if (!CheckUtil.CheckNickName(nickname))
 			{
 				JMMessageBox.Show(ConfPresettingView._singleWindow, Strings.InvalidNickname, null, MessageBoxButton.OK, null);
 				return;
 			}
-			SelmeVex.Properties.Settings.Default.AnonymousJoinNickname = text2;
+			SelmeVex.Properties.Settings.Default.AnonymousJoinNickname = nickname;
 			SelmeVex.Properties.Settings.Default.Save();
 			if (JCManager.Shared().Client.state == JCClient.JCClientState.STATE_LOGINED && JCManager.Shared().LoginType != JMLoginType.Anonymous)
 			{
-				JMPresetting jmpresetting = new JMPresetting();
-				jmpresetting.Password = null;
-				jmpresetting.DisplayName = text2;
-				jmpresetting.MicOn = this.btnMic.IsSelected;
-				jmpresetting.Cameraon = this.btnCamera.IsSelected;
-				JMMeetingManager.Shared.JoinMeeting(text, jmpresetting);
+				JMPresetting presetting = new JMPresetting();
+				presetting.Password = null;
+				presetting.DisplayName = nickname;
+				presetting.MicOn = this.btnMic.IsSelected;
+				presetting.Cameraon = this.btnCamera.IsSelected;
+				JMMeetingManager.Shared.JoinMeeting(meetingId, presetting);
 				ConfPresettingView._singleWindow.Close();
 				return;
 			}
@@ -436,12 +436,12 @@ namespace SelmeVex.Src.Main
 				this.ShowLoading(false);
 				if (ret)
 				{
-					JMPresetting jmpresetting2 = new JMPresetting();
-					jmpresetting2.Password = null;
-					jmpresetting2.DisplayName = text2;
-					jmpresetting2.MicOn = this.btnMic.IsSelected;
-					jmpresetting2.Cameraon = this.btnCamera.IsSelected;
-					JMMeetingManager.Shared.JoinMeeting(text, jmpresetting2);
+					JMPresetting presetting = new JMPresetting();
+					presetting.Password = null;
+					presetting.DisplayName = nickname;
+					presetting.MicOn = this.btnMic.IsSelected;
+					presetting.Cameraon = this.btnCamera.IsSelected;
+					JMMeetingManager.Shared.JoinMeeting(meetingId, presetting);
 					if (ConfPresettingView._singleWindow != null)
 					{
 						ConfPresettingView._singleWindow.Close();
