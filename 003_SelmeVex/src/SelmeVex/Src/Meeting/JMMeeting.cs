@@ -344,8 +344,8 @@ namespace SelmeVex.Src.Meeting
                 //设为主持人
                 var active = App.GetActiveWindow();
                 active = active is ParticipantsFloatWindow ? null : active;
-                string str2 = string.Format(Strings.MakeHostDescriptionFormat, model.DisplayName);
-                if (JMMessageBox.Show(active, str2) == MessageBoxResult.OK)
+                string description = string.Format(Strings.MakeHostDescriptionFormat, model.DisplayName);
+                if (JMMessageBox.Show(active, description) == MessageBoxResult.OK)
                 {
                     ConfEngine.ChangeChairman(model.UserId);
                 }
