@@ -450,9 +450,8 @@ namespace PelleLin.Src.Conference.Doodle
         }
 
         /// <summary>
-        /// Clears only this user's marks: it drops this user's cached actions, redraws everyone
-        /// else's, and deletes this user's notes from the canvas. It then broadcasts a clear marked
-        /// My.
+        /// Clears only this user's marks: it drops this user's cached actions and redraws everyone
+        /// else's strokes and notes from the rest. It then broadcasts a clear marked My.
         /// </summary>
         public void CleanScreen()
         {
@@ -463,8 +462,6 @@ namespace PelleLin.Src.Conference.Doodle
             DoodlePresenter.Annotations.ForEach(a => a.Delete());
             DoodlePresenter.Annotations.Clear();
             LoadDrawActionCaches();
-            DoodlePresenter.Annotations.Where(a => a.CreatorId == JCManager.Shared().Client.userId)
-                .ToList().ForEach(a => a.Delete());
             var builder = new JCDoodleAction.Builder(DOODLE_ACTION_SCREEN_CLEAR);
             builder.userId(JCManager.Shared().Client.userId);
             builder.userDefine(My);
@@ -740,8 +737,6 @@ namespace PelleLin.Src.Conference.Doodle
                 DoodlePresenter.Annotations.ForEach(a => a.Delete());
                 DoodlePresenter.Annotations.Clear();
                 LoadDrawActionCaches();
-                DoodlePresenter.Annotations.Where(a => a.CreatorId == action.userId)
-                    .ToList().ForEach(a => a.Delete());
             }
 
             if (action.userDefine == All)
