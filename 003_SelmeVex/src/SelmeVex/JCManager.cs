@@ -460,7 +460,7 @@ namespace SelmeVex
             }
         }
 
-        private static string ProtectPassword(string password)
+        internal static string ProtectPassword(string password)
         {
             if (string.IsNullOrEmpty(password))
             {
@@ -470,7 +470,7 @@ namespace SelmeVex
             return Convert.ToBase64String(data);
         }
 
-        private static string UnprotectPassword(string stored)
+        internal static string UnprotectPassword(string stored)
         {
             try
             {

@@ -110,7 +110,7 @@ namespace SelmeVex.ViewModel
 
             if (_settings.SavePassword)
             {
-                User.Password = _settings.Password;
+                User.Password = JCManager.UnprotectPassword(_settings.Password);
             }
 
             GoBackCommand = new RelayCommand(GoBack, () => { return IsFree; });
@@ -230,7 +230,7 @@ namespace SelmeVex.ViewModel
 
                 if (User.RememberPassword)
                 {
-                    _settings.Password = User.Password;
+                    _settings.Password = JCManager.ProtectPassword(User.Password);
                 }
 
                 _settings.Save();
