@@ -166,9 +166,11 @@ namespace SelmeVex.Src.Doodle.ToolBar
             }
         }
         //设置清除画笔批注
+        //画布上只有自己的批注（这里不绘制收到的涂鸦），清除他人的批注时不清除
         void SetClear(string s)
         {
-            DoodleView.CleanScreen(true);
+            if (s != TextClearView.CleanOthresAnnotation)
+                DoodleView.CleanScreen(true);
         }
         //设置文字颜色
         void SetFontsColor(string color)
