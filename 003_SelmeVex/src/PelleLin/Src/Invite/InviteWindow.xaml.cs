@@ -14,8 +14,6 @@ using PelleLin.Src.Conference;
 
 namespace PelleLin.Src.Invite
 {
-    public delegate void JoinHandler(InviteWindow window);
-
     /// <summary>
     /// InviteWindow.xaml 的交互逻辑
     /// </summary>

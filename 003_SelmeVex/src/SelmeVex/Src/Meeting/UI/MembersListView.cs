@@ -13,8 +13,6 @@ using Zenvato.Zmf;
 
 namespace SelmeVex.Src.Meeting.UI
 {
-    public delegate bool ShowMoreButtonHandler(MemberVideoView view);
-
     public partial class MemberVideoView : UserControl, System.Windows.Markup.IComponentConnector
     {
 
